@@ -1,0 +1,6 @@
+namespace Foundation.Core.BusinessLayer.AnswerParser.D11
+{
+    public class ConfigFileProcessor
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Foundation.Core.Authorization
+{
+    public interface IPermissible
+    {
+        string ID { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using Foundation.Core.BusinessLayer.DataStructures.ClassBasedFrequencyShaping;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations
+{
+	public class GetCbfsCr2OffsetHiCommand : HiCommandBase
+	{
+		public ClassBasedFrequencyOffsetDto FrequencyDto { get; set; }
+
+		public GetCbfsCr2OffsetHiCommand(IBasicHearingAid first, IBasicHearingAid second, ClassBasedFrequencyOffsetDto frequencyDto) : base(first, second)
+		{
+			FrequencyDto = frequencyDto;
+		}
+	}
+}

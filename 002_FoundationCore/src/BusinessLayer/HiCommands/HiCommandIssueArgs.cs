@@ -1,0 +1,7 @@
+namespace Foundation.Core.BusinessLayer.HiCommands
+{
+    public class HiCommandIssueArgs
+    {
+        public HiCommandIssueCodes IssueCode { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Core.BusinessLayer.Commands
+{
+    public enum BabyBoomerEnable
+    {
+        Off,
+        Boost,
+        Relax
+    }
+}

@@ -1,0 +1,12 @@
+namespace Foundation.Core.BusinessLayer.Commands
+{
+    public enum CbfsClass
+    {
+        None = 0,
+        Automatic,
+        Relax,
+        Challenging,
+        Music,
+        Car
+    }
+}

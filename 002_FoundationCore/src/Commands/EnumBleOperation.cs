@@ -1,0 +1,10 @@
+namespace Foundation.Core.BusinessLayer.Commands
+{
+    public enum EnumBleOperation
+    {
+        Read,
+        Write,
+        Notify,
+        Indicate
+    }
+}

@@ -1,0 +1,36 @@
+namespace Foundation.Core.BusinessLayer.Commands
+{
+    public enum EnumCommand
+    {
+        Volume,
+        SoundBalance,
+        Program,
+        Tinitus,
+        IntelliZoom,
+        Slnf,
+        PowerOnDelay,
+        RecMute,
+        MicMute,
+        StandBy,
+        AcousticPairing,
+        EnableSystemSounds,
+        PlaySystemSounds,
+        SystemSoundLoudness,
+        LowBatteryInterval,
+        Aad,
+        RfOpMode,
+        RfOff,
+        ConfigFile,
+        Fb4H,
+        BondedDeviceAccess,
+        NeleAudioStream,
+        TvBoxStream,
+        TvBoxVolume,
+        BatteryStatus,
+        FourBandEqualizer,
+        BasicFitting,
+        RfKeepAlive,
+        PhoneClipRemoteMic,
+        CrossVolume
+    }
+}

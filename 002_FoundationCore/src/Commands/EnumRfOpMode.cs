@@ -1,0 +1,8 @@
+namespace Foundation.Core.BusinessLayer.Commands
+{
+    public enum EnumRfOpMode
+    {
+        Off,
+        On
+    }
+}

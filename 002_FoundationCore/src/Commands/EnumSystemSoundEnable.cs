@@ -1,0 +1,8 @@
+namespace Foundation.Core.BusinessLayer.Commands
+{
+    public enum EnumSystemSoundEnable
+    {
+        Disable = 0,
+        Enable = 1
+    }
+}

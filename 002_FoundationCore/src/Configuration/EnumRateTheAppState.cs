@@ -1,0 +1,9 @@
+namespace Foundation.Core.BusinessLayer.Configuration
+{
+    public enum EnumRateTheAppState
+    {
+        NotRated,
+        Rated,
+        NeverRate
+    }
+}

@@ -1,0 +1,12 @@
+namespace Foundation.Core.BusinessLayer.Configuration
+{
+    public enum PairingType
+    {
+        ManualAcousticPairing,
+        TelecareAcousticPairing, //Bowser
+        QrAcousticPairing,
+        BlePairing,
+        TelecareBlePairing, //Bowser
+        BluetoothClassicPairing //BluetoothClassicPairing
+    }
+}

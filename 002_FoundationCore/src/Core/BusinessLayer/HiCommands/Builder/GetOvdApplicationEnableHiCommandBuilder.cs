@@ -1,0 +1,44 @@
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+using Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.Builder
+{
+	public class GetOvdApplicationEnableHiCommandBuilder
+	{
+	    private IBasicHearingAid _firstHearingAid;
+	    private IBasicHearingAid _secondHearingAid;
+
+        /// <summary>
+        /// Builds an instance of the HiCommand
+        /// </summary>
+        /// <returns>Returns an instance of the HiCommandImplemtation</returns>
+        public GetOvdApplicationEnableHiCommand Build()
+	    {
+	        return new GetOvdApplicationEnableHiCommand(_firstHearingAid, _secondHearingAid);
+	    }
+
+        /// <summary>
+        /// SetHearingAid which is used in the HiCommand
+        /// </summary>
+        /// <param name="hearingAid">HearingAid</param>
+        /// <returns>The builder itself</returns>
+        public GetOvdApplicationEnableHiCommandBuilder ForHearingAid(IBasicHearingAid hearingAid)
+	    {
+	        _firstHearingAid = hearingAid;
+	        _secondHearingAid = null;
+	        return this;
+        }
+
+        /// <summary>
+        /// SetHearingAid which is used in the HiCommand
+        /// </summary>
+        /// <param name="hearingSystem">HearingSystem</param>
+        /// <returns>The builder itself</returns>
+        public GetOvdApplicationEnableHiCommandBuilder ForHearingSystem(IBasicHearingSystem<IBasicHearingAid> hearingSystem)
+	    {
+	        _firstHearingAid = hearingSystem.Left;
+	        _secondHearingAid = hearingSystem.Right;
+	        return this;
+        }
+    }
+}

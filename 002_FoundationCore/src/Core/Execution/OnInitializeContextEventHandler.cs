@@ -1,0 +1,4 @@
+namespace Foundation.Core.Execution
+{
+    public delegate void OnInitializeContextEventHandler (ExtensibleContext context);
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Core.BusinessLayer.DataStructures
+{
+    public enum GenericProgram
+    {
+        Cafe = 100,
+        Cinema,
+        Conversation  // Placeholder for Progarm without wind noise (Formerly "Conversation 2")
+    }
+}

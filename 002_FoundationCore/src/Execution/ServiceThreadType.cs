@@ -1,0 +1,8 @@
+namespace Foundation.Core.BusinessLayer.Execution
+{
+    public enum ServiceThreadType
+    {
+        None,
+        Infinite
+    }
+}

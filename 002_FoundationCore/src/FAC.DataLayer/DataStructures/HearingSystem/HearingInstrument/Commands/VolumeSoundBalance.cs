@@ -1,0 +1,11 @@
+namespace Foundation.Core.BusinessLayer
+{
+    /// <summary>
+    /// Beep indicators
+    /// </summary>
+    public enum SoundIndicator : byte
+    {
+        Beep = 0,
+        NoBeep = 1
+    }
+}

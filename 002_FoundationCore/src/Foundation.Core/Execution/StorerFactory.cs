@@ -1,0 +1,31 @@
+using Foundation.Core.Execution.ExtensibleContext;
+using Foundation.Core.Storage;
+
+namespace Foundation.Core.Execution
+{
+    internal class StorerFactory : IStorerFactory, IExtension<ExtensibleContext.ExtensibleContext>
+    {
+        #region Properties
+
+        public Storer ApplicationStorer { get { return new DomainStorer(); } }
+        public Storer TenantStorer { get { return null; } }
+        public Storer SessionStorer { get { return null; } }
+        public Storer OperationStorer { get { return new ThreadStorer(); } }
+                
+        #endregion
+        
+        #region IExtension implementation
+                
+        public void Attach(ExtensibleContext.ExtensibleContext extension)
+        {
+            extension.Set<IStorerFactory>(this);
+        }
+
+        public void Detach(ExtensibleContext.ExtensibleContext extension)
+        {
+            extension.Set<IStorerFactory>(null);
+        }
+
+        #endregion
+    }
+}

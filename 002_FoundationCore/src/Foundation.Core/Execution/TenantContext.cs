@@ -1,0 +1,68 @@
+using System;
+using Foundation.Core.Execution.ExtensibleContext;
+using Foundation.Core.Storage;
+
+namespace Foundation.Core.Execution
+{
+    public static class TenantContext
+    {
+        #region Static Fields
+
+        private static Storer _storage;    
+        
+        #endregion     
+
+        #region Methods
+
+        public static ExtensibleContext.ExtensibleContext Start(Storer storage)
+        {
+            var extensibleContext = new ExtensibleContext.ExtensibleContext();
+
+            _storage = storage;
+            _storage.Store(extensibleContext);
+            
+            var handler = Initializing;
+            if (handler != null)
+            {
+                handler(extensibleContext);
+            }
+
+            return extensibleContext;
+        }
+
+        public static void Dispose()
+        {
+            _storage.Release<ExtensibleContext.ExtensibleContext>();
+            _storage = null;
+        }        
+
+        #endregion
+        
+        #region Events
+
+        public static event OnInitializeContextEventHandler Initializing;
+
+        #endregion
+        
+        #region Attributes
+
+        public static ExtensibleContext.ExtensibleContext Current
+        {
+            get
+            {
+                if (_storage == null)
+                {
+                    throw new InvalidOperationException("Não há contexto de locação inicializado no momento.");
+                }
+                var extensibleContext = _storage.Retrieve<ExtensibleContext.ExtensibleContext>();
+                if (extensibleContext == null)
+                {
+                    throw new InvalidOperationException("Não há contexto de locação inicializado no momento.");
+                }
+                return extensibleContext;
+            }
+        }
+
+        #endregion        
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Foundation.Core;
+
+public interface IModule : IDisposable
+{
+	void OnLoad(IBinder Binder);
+}

@@ -1,0 +1,4 @@
+namespace Foundation.Core.Inject
+{
+    public delegate void BindAttachment (IBindable binder);
+}

@@ -1,0 +1,15 @@
+using Foundation.Core.BusinessLayer.DataStructures.ExtendedDataCollection;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations
+{
+    public class GetDataLoggingLevelHiCommand : HiCommandBase
+    {
+        public GetDataLoggingLevelHiCommand(IBasicHearingAid first, IBasicHearingAid second, DataLoggingDto dataLoggingDto) : base(first, second)
+        {
+            this.DataLoggingDto = dataLoggingDto;
+        }
+
+        public DataLoggingDto DataLoggingDto { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using Foundation.Core.BusinessLayer.DataStructures.ExtendedDataCollection;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations
+{
+    public class GetFitPacketHiCommand : HiCommandBase
+    {
+        public GetFitPacketHiCommand(IBasicHearingAid first, IBasicHearingAid second, FitPacketDto fitPacketDto) : base(first, second)
+        {
+            this.FitPacketDto = fitPacketDto;
+        }
+
+        public FitPacketDto FitPacketDto { get; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Foundation.Core
+{
+    [Serializable]
+    public sealed class UnknownSysIdException: FoundationException
+    {
+        public UnknownSysIdException(uint sysId)
+            : base($"Unknown System ID: {sysId}")
+        {
+        }
+
+        private UnknownSysIdException(SerializationInfo serializationInfo, StreamingContext streamingContext)
+        {
+        }
+    }
+}

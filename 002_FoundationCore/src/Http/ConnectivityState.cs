@@ -1,0 +1,9 @@
+namespace Foundation.Core.BusinessLayer.Http
+{
+    public enum ConnectivityState
+    {
+        None = 0,
+        Online,
+        Offline
+    }
+}

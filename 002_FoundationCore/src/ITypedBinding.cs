@@ -1,0 +1,7 @@
+namespace Foundation.Core.Inject
+{
+    public interface ITypedBinding<T>
+    {
+        void ToClass<TConcrete>() where TConcrete : T;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Foundation.Core.Inject
+{
+    public enum InjectScope
+    {
+        Transient,
+        Singleton
+    }
+}

@@ -1,0 +1,15 @@
+using Foundation.Core.BusinessLayer.Configuration;
+
+namespace Foundation.Core.BusinessLayer.Manager
+{
+    public interface ISharedPairingChannel
+    {
+        bool IsPairingIdExists(EnumEarSide hiSide);
+
+        bool IsPairingIdChanged(byte pairingId, EnumEarSide hiSide);
+
+        byte GetPairingId(EnumEarSide hiSide);
+
+        void SavePairingId(int pairingNumber, EnumEarSide hiSide);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Foundation.Core.BusinessLayer.Manager
+{
+    public interface IVersionCheckManager
+    {
+        EnumVersionCheckStatus GetSavedVersionStatus();
+
+        void GetAppVersionStatus();
+    }
+}

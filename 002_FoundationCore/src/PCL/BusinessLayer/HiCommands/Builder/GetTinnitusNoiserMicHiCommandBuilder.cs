@@ -1,0 +1,78 @@
+using Foundation.Core.BusinessLayer.DataStructures.Configuration;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+using Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.Builder
+{
+    /// <summary>
+    /// Builder class to create a GetTinnitusNoiserMicHiCommand
+    /// </summary>
+    public class GetTinnitusNoiserMicHiCommandBuilder
+    {
+        #region Private members
+        /// <summary>
+        /// Holds the first hearing aid
+        /// </summary>
+        private IBasicHearingAid _firstHearingAid;
+
+        /// <summary>
+        /// Holds the second hearing aid
+        /// </summary>
+        private IBasicHearingAid _secondHearingAid;
+
+        /// <summary>
+        /// Holds the program
+        /// </summary>
+        private Program _program;
+        #endregion
+
+        #region Public methods
+        /// <summary>
+        /// Creates a GetTinnitusNoiserMicHiCommand
+        /// </summary>
+        /// <returns>GetTinnitusNoiserMicHiCommand</returns>
+        public GetTinnitusNoiserMicHiCommand Build()
+        {
+            return new GetTinnitusNoiserMicHiCommand(_firstHearingAid, _secondHearingAid, _program);
+        }
+
+        /// <summary>
+        /// Sets the monaural hearing aid
+        /// </summary>
+        /// <param name="hearingAid">The hearing aid</param>
+        /// <returns>GetTinnitusNoiserMicHiCommandBuilder</returns>
+        public GetTinnitusNoiserMicHiCommandBuilder ForHearingAid(IBasicHearingAid hearingAid)
+        {
+            _firstHearingAid = hearingAid;
+            _secondHearingAid = null;
+
+            return this;
+        }
+
+        /// <summary>
+        /// Sets the left and right hearing aid
+        /// </summary>
+        /// <param name="hearingSystem">The hearing system</param>
+        /// <returns>GetTinnitusNoiserMicHiCommandBuilder</returns>
+        public GetTinnitusNoiserMicHiCommandBuilder ForHearingSystem(IBasicHearingSystem<IBasicHearingAid> hearingSystem)
+        {
+            _firstHearingAid = hearingSystem.Left;
+            _secondHearingAid = hearingSystem.Right;
+
+            return this;
+        }
+
+        /// <summary>
+        /// Sets the program to use when getting tinnitus noiser, mic
+        /// </summary>
+        /// <param name="program">The program</param>
+        /// <returns>GetTinnitusNoiserMicHiCommandBuilder</returns>
+        public GetTinnitusNoiserMicHiCommandBuilder ForProgram(Program program)
+        {
+            _program = program;
+
+            return this;
+        }
+        #endregion
+    }
+}

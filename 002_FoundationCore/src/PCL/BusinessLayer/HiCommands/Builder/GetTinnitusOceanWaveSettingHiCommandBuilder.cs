@@ -1,0 +1,78 @@
+using Foundation.Core.BusinessLayer.DataStructures.Configuration;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+using Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.Builder
+{
+    /// <summary>
+    /// Builder class to create a GetTinnitusOceanWaveSettingHiCommand
+    /// </summary>
+    public class GetTinnitusOceanWaveSettingHiCommandBuilder
+    {
+        #region Private members
+        /// <summary>
+        /// Holds the first hearing aid
+        /// </summary>
+        private IBasicHearingAid _firstHearingAid;
+
+        /// <summary>
+        /// Holds the second hearing aid
+        /// </summary>
+        private IBasicHearingAid _secondHearingAid;
+
+        /// <summary>
+        /// Holds the program
+        /// </summary>
+        private Program _program;
+        #endregion
+
+        #region Public methods
+        /// <summary>
+        /// Creates a GetTinnitusOceanWaveSettingHiCommand
+        /// </summary>
+        /// <returns>GetTinnitusOceanWaveSettingHiCommand</returns>
+        public GetTinnitusOceanWaveSettingHiCommand Build()
+        {
+            return new GetTinnitusOceanWaveSettingHiCommand(_firstHearingAid, _secondHearingAid, _program);
+        }
+
+        /// <summary>
+        /// Sets the monaural hearing aid
+        /// </summary>
+        /// <param name="hearingAid">The hearing aid</param>
+        /// <returns>GetTinnitusOceanWaveSettingHiCommandBuilder</returns>
+        public GetTinnitusOceanWaveSettingHiCommandBuilder ForHearingAid(IBasicHearingAid hearingAid)
+        {
+            _firstHearingAid = hearingAid;
+            _secondHearingAid = null;
+
+            return this;
+        }
+
+        /// <summary>
+        /// Sets the left and right hearing aid
+        /// </summary>
+        /// <param name="hearingSystem">The hearing system</param>
+        /// <returns>GetTinnitusOceanWaveSettingHiCommandBuilder</returns>
+        public GetTinnitusOceanWaveSettingHiCommandBuilder ForHearingSystem(IBasicHearingSystem<IBasicHearingAid> hearingSystem)
+        {
+            _firstHearingAid = hearingSystem.Left;
+            _secondHearingAid = hearingSystem.Right;
+
+            return this;
+        }
+
+        /// <summary>
+        /// Sets the program to use when getting tinnitus ocean wave setting
+        /// </summary>
+        /// <param name="program">The program</param>
+        /// <returns>GetTinnitusOceanWaveSettingHiCommandBuilder</returns>
+        public GetTinnitusOceanWaveSettingHiCommandBuilder ForProgram(Program program)
+        {
+            _program = program;
+
+            return this;
+        }
+        #endregion
+    }
+}

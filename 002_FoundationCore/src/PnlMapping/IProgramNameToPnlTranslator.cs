@@ -1,0 +1,9 @@
+using Foundation.Core.BusinessLayer.DataStructures;
+
+namespace Foundation.Core.BusinessLayer.PnlMapping
+{
+    public interface IProgramNameToPnlTranslator
+    {
+        int TranslateNameToPnl(ProgramName programName, string firmwareRevision = null);
+    }
+}

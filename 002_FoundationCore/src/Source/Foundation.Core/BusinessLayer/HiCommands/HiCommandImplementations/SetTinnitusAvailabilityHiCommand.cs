@@ -1,0 +1,27 @@
+using Foundation.Core.BusinessLayer.DataStructures.Configuration;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations
+{
+    public class SetTinnitusAvailabilityHiCommand : HiCommandBase
+    {
+        #region Constructors
+
+        public SetTinnitusAvailabilityHiCommand(IBasicHearingAid first, IBasicHearingAid second, bool availability, Program program)
+            : base(first, second)
+        {
+            Availability = availability;
+            Program = program;
+        }
+
+        #endregion
+
+        #region Interface
+
+        public bool Availability { get; }
+
+        public Program Program { get; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,32 @@
+using Foundation.Core.BusinessLayer.DataStructures.Configuration;
+using Foundation.Core.BusinessLayer.DataStructures.HearingSystem;
+using Foundation.Core.BusinessLayer.DataStructures.Tinnitus;
+
+namespace Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations
+{
+    public class SetTinnitusChannelGainHiCommand : HiCommandBase
+    {
+        #region Constructors
+
+        public SetTinnitusChannelGainHiCommand(
+            IBasicHearingAid first,
+            IBasicHearingAid second,
+            Program program,
+            TinnitusChannelGain tinnitusChannelGain)
+            : base(first, second)
+        {
+            Program = program;
+            TinnitusChannelGain = tinnitusChannelGain;
+        }
+
+        #endregion
+
+        #region Interface
+
+        public Program Program { get; }
+
+        public TinnitusChannelGain TinnitusChannelGain { get; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using Foundation.Core.DataType;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Foundation.Core.Serialization
+{
+    public class IntExtendableEnumConverter : JsonConverter
+    {
+        public override bool CanWrite
+        {
+            get { return true; }
+        }
+        
+        public override bool CanConvert(Type objectType)
+        {
+            return objectType.IsSubclassOf(typeof (ExtendableEnum<int>));
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            var obj = JObject.Load(reader);
+            JToken type;
+            obj.TryGetValue("Value", out type);
+
+            if (type != null)
+            {
+                var enumValue = ExtendableEnum<int>.DefinedValuesOf(objectType).FirstOrDefault(v => v.Value == type.Value<int>());
+                return enumValue;
+            }
+
+            return null;
+        }
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            var objValue = value as ExtendableEnum<int>;
+            writer.WriteValue(objValue.Value);
+        }
+    }
+}

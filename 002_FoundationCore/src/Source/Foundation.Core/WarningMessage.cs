@@ -1,0 +1,10 @@
+namespace Foundation.Core
+{
+    public class WarningMessage : MessageBase
+    {
+        public WarningMessage(string title, string message) : base(title, message)
+        {
+
+        }
+    }
+}

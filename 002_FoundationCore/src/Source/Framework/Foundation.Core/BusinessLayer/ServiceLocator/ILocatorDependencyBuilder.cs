@@ -1,0 +1,13 @@
+namespace Foundation.Core.BusinessLayer.ServiceLocator
+{
+    public interface ILocatorDependencyBuilder<TService>
+    {
+        ILocatorDependencyBuilder<TService> As<TInterface>();
+
+        ILocatorDependencyBuilder<TService> SingleInstance();
+
+        ILocatorDependencyBuilder<TService> IfNotRegistered(System.Type type);
+
+        ILocatorDependencyBuilder<TService> InstancePerLifetimeScope();
+    }
+}

@@ -1,0 +1,21 @@
+namespace Foundation.Core.BusinessLayer.Http
+{
+	
+	public class AuthenticationTokenBuilder
+	{
+		private string _token;
+
+	   
+
+		public AuthenticationTokenBuilder WithTokenValue(string token)
+		{
+			_token = token;
+			return this;
+		}
+
+		public AuthenticationToken Build()
+		{
+			return new AuthenticationToken(_token);
+		}
+	}
+}

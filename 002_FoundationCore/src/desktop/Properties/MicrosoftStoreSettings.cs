@@ -1,0 +1,15 @@
+using System.Management;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using Foundation.Api;
+using Foundation.Core;
+using JalnoZa.Common;
+using Newtonsoft.Json;
+
+namespace Foundation.Core
+{
+    public class MicrosoftStoreSettings : PropertyStore
+    {
+        public string CustomerCollectionID { get => Get<string>("Not Available"); set => Set(value); }
+    }
+}
