@@ -1,6 +1,7 @@
 namespace Foundation.Core.BusinessLayer.Locator
 {
     using System;
+    using global::Foundation.Core.BusinessLayer.ServiceLocator;
 
     public class LocatorBasicServiceCollectionAdapter : IBasicServiceCollection
     {
@@ -36,7 +37,7 @@ namespace Foundation.Core.BusinessLayer.Locator
             _locator.RegisterInstance(instance);
         }
 
-        public void RegisterManySingleton<TService>(Type[] types) where TService : class
+        public void RegisterManySingleton<TService>(params Type[] types) where TService : class
         {
             ILocatorDependencyBuilder<TService> builder = _locator.RegisterType<TService>();
 

@@ -2,6 +2,7 @@ namespace Foundation.Core.BusinessLayer.Bootstrapper
 {
     using global::Foundation.Core.BusinessLayer.Locator;
     using global::Foundation.Core.BusinessLayer.Logger;
+    using global::Foundation.Core.BusinessLayer.ServiceLocator;
 
     /// <summary>
     /// Base class for FAC bootstrapping, must be derived from the client and the obtained instance shall be handed to the FAC core

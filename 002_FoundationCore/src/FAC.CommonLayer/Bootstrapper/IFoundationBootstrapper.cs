@@ -2,6 +2,7 @@ namespace Foundation.Core.BusinessLayer.Bootstrapper
 {
     using global::Foundation.Core.BusinessLayer.Locator;
     using global::Foundation.Core.BusinessLayer.Logger;
+    using global::Foundation.Core.BusinessLayer.ServiceLocator;
 
     /// <summary>
     /// Operations needed to bootstrap the foundation layer

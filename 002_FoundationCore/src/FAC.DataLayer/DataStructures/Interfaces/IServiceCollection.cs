@@ -35,7 +35,7 @@ namespace Foundation.Core.BusinessLayer.Locator
         /// <summary> Register multiple singletons, of which the first entry will be resolvable our of the locator. </summary>
         /// <typeparam name="TService">The resolvable service out of the locator</typeparam>
         /// <param name="types">The implementations of the service</param>
-        void RegisterManySingleton<TService>(System.Type[] types)
+        void RegisterManySingleton<TService>(params System.Type[] types)
             where TService : class;
 
         /// <summary> Registers an existing instances of your choice as a singleton </summary>

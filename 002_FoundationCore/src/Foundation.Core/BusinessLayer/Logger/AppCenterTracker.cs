@@ -100,5 +100,20 @@ namespace Foundation.Core.BusinessLayer.Logger
         {
             Crashes.TrackError(exception, trackingData);
         }
+
+        public void TrackHandledException(Exception exception, IDictionary<string, string> properties = null)
+        {
+            _logger?.File(LogTag, " Handled exception Message :" + exception.Message);
+            Crashes.TrackError(exception, properties);
+        }
+
+        public void TrackEventFromLogMessage(LogMessage logMessage)
+        {
+            var content = logMessage.Content ?? string.Empty;
+            TrackEvents(logMessage.Type.ToString(), new Dictionary<string, string>
+            {
+                {"Content", content.Length >= 125 ? content.Substring(0, 124) : content}
+            });
+        }
     }
 }

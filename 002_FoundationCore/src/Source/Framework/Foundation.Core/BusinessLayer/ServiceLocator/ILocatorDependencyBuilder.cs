@@ -4,6 +4,8 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
     {
         ILocatorDependencyBuilder<TService> As<TInterface>();
 
+        ILocatorDependencyBuilder<TService> As(System.Type type);
+
         ILocatorDependencyBuilder<TService> SingleInstance();
 
         ILocatorDependencyBuilder<TService> IfNotRegistered(System.Type type);

@@ -4,6 +4,7 @@ using System.Linq;
 using Autofac;
 using Autofac.Builder;
 using Foundation.Core.BusinessLayer.Configuration;
+using Foundation.Core.BusinessLayer.Locator;
 
 namespace Foundation.Core.BusinessLayer.ServiceLocator
 {
@@ -53,10 +54,11 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
     }
 
 	
-	public class AutofacLocatorService : Locator, Foundation.Core.BusinessLayer.ServiceLocator.ILocator
+	public class AutofacLocatorService : Locator, Foundation.Core.BusinessLayer.ServiceLocator.ILocator, IBasicLocator
     {
         private readonly object _lockObject = new object();
 		private readonly HashSet<Action<ILocator>> OnLocatorIsInitialized = new HashSet<Action<ILocator>>();
+		private readonly HashSet<Action<IBasicLocator>> OnBasicLocatorIsInitialized = new HashSet<Action<IBasicLocator>>();
 
         public bool IsInitialized { get; set; }
 
@@ -87,6 +89,7 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
 		{
 			_container = container as IContainer;
 		    Locator.Current = this;
+		    BasicLocator.Initialize(this);
 
             AutofacContainer.IoCContainer = _container;
             NotifyListenersForLocatorInitialized();
@@ -96,6 +99,11 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
         {
             lock (_lockObject) {
                 foreach (var action in OnLocatorIsInitialized.ToList())
+                {
+                    action.Invoke(this);
+                }
+
+                foreach (var action in OnBasicLocatorIsInitialized.ToList())
                 {
                     action.Invoke(this);
                 }
@@ -113,6 +121,41 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
             {
                 UnregisterFromLocatorIsInitialized(listener);
                 OnLocatorIsInitialized.Add(listener);
+            }
+        }
+
+        public void RegisterOnLocatorIsInitialized(Action<IBasicLocator> listener)
+        {
+            if (listener == null)
+            {
+                return;
+            }
+
+            lock (_lockObject)
+            {
+                OnBasicLocatorIsInitialized.Remove(listener);
+                OnBasicLocatorIsInitialized.Add(listener);
+            }
+        }
+
+        public void UnregisterFromLocatorIsInitialized(Action<IBasicLocator> listener)
+        {
+            if (listener == null)
+            {
+                return;
+            }
+
+            lock (_lockObject)
+            {
+                OnBasicLocatorIsInitialized.Remove(listener);
+            }
+        }
+
+        IEnumerable<Action<IBasicLocator>> IBasicLocator.GetAllOnInitializedListener()
+        {
+            lock (_lockObject)
+            {
+                return OnBasicLocatorIsInitialized.ToList();
             }
         }
 
@@ -146,8 +189,8 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
 		{
             
 
-			_containerBuilder.Update (_container);
-			_containerBuilder = null;
+			// Autofac 9 can't update a built container: registrations made now would be lost silently.
+			throw new InvalidOperationException("The locator is already built: register types before Build().");
 		}
 
         public IEnumerable<Action<ILocator>> GetAllOnInitializedListener()
@@ -182,6 +225,11 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
 
         private ContainerBuilder CreateContainerBuilder()
         {
+            if (_container != null)
+            {
+                UpdateContainer();
+            }
+
             _containerBuilder = _containerBuilder ?? new ContainerBuilder();
             return _containerBuilder;
         }

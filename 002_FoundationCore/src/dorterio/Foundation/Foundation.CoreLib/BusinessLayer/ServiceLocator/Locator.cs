@@ -76,6 +76,13 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
         }
 
         
+		public ILocatorDependencyBuilder<TService> As(Type type)
+        {
+            _registrationBuilder.As(type);
+            return this;
+        }
+
+        
 		public ILocatorDependencyBuilder<TService> SingleInstance()
         {
             _registrationBuilder.SingleInstance();

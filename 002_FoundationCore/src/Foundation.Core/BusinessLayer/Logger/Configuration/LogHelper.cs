@@ -1,0 +1,6 @@
+namespace Foundation.Core.BusinessLayer.Logger.Configuration
+{
+    public class LogHelper : ILogHelper
+    {
+    }
+}
