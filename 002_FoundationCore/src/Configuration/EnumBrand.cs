@@ -30,6 +30,21 @@ namespace Foundation.Core.BusinessLayer.Configuration
         Optimus,
         Dorridor,
         DraveNia,
-        Neutral = 32
+        Neutral = 32,
+        AmHearingLimited,
+        Audibene,
+        AudioService,
+        Audionova,
+        Costco,
+        Hansaton,
+        HearCom,
+        Hulc,
+        MiracleEar,
+        OuieZen,
+        Rion,
+        Soniton,
+        Specsavers,
+        Symphonix,
+        TruHearing
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Foundation.Core.BusinessLayer.Configuration;
 
 namespace Foundation.Core.LegacyTypes
 {

@@ -20,8 +20,10 @@ namespace Foundation.Core.BusinessLayer.Configuration
 
         public static int AppIcon { get; set; }
 
+        public static EnumApplication ApplicationName { get; set; }
+
         [System.Obsolete("Move to RTA if required as not used in Foundation. - this implementation will be removed by 2020/09")]
-        public static Core.LegacyTypes.EnumBrand ApplicationBrand { get; set; }
+        public static EnumBrand ApplicationBrand { get; set; }
 
         /// <summary>
         /// Path to the log file.
