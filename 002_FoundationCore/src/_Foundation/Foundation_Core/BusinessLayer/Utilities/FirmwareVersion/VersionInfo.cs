@@ -31,7 +31,7 @@ namespace Foundation.Core.BusinessLayer.Utilities.FirmwareVersion
                 VersionChecker.CompareVersions(HiFwVersion, versionInfo.HiFwVersion) == VersionChecker.CompareResult.IsTheSame &&
                 VersionChecker.CompareVersions(RfFwVersion, versionInfo.RfFwVersion) == VersionChecker.CompareResult.IsTheSame &&
                 VersionChecker.CompareVersions(GattConfigVersion, versionInfo.GattConfigVersion) == VersionChecker.CompareResult.IsTheSame &&
-                VersionChecker.CompareVersions(RfFwVersion, versionInfo.RfFwVersion) == VersionChecker.CompareResult.IsTheSame;
+                VersionChecker.CompareVersions(RuleSetVersion, versionInfo.RuleSetVersion) == VersionChecker.CompareResult.IsTheSame;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Foundation.Core.BusinessLayer.Utilities.Volume
 
         private static bool PlatformDoesNotRequireExplicitMute(Platform platform)
         {
-            return (platform != Platform.d18) && (platform != Platform.D9) && (platform != Platform.D9Plus) &
+            return (platform != Platform.D8) && (platform != Platform.D9) && (platform != Platform.D9Plus) &
                    (platform != Platform.D10) && (platform != Platform.Unknown);
         }
 
@@ -123,12 +123,12 @@ namespace Foundation.Core.BusinessLayer.Utilities.Volume
         {
             try
             {
-                if (position > 15)
+                var steps = GetMaxSteps(platform, version);
+                if (position > steps)
                 {
                     throw new ArgumentOutOfRangeException(nameof(position), $"Invalid position {position}.");
                 }
 
-                var steps = GetMaxSteps(platform, version);
                 return Convert.ToInt32(Math.Floor(Math.Abs((position + steps) * (100.0 / steps) - 200)));
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace Foundation.Core.BusinessLayer.Utilities.Volume
         {
             try
             {
-                if (position > 15)
+                if (position > maxValue)
                 {
                     throw new ArgumentOutOfRangeException(nameof(position), $"Invalid position {position}.");
                 }
