@@ -86,7 +86,7 @@ public sealed class GranularSettingsManager
                     T? parsed = JsonSerializer.Deserialize<T>(primaryJson, opts);
                     if (parsed is not null)
                     {
-                        return new SettingsLoadOutcome<T>(parsed, PrimaryParsedSuccessfully: true, RecoveredFromBackup: false, UsedClearDefaults: false, RecoveryNotice: null);
+                        return new SettingsLoadOutcome<T>(parsed, LoadedFromPrimary: true, HealedFromBackup: false, CreatedDefault: false, DiagnosticWarning: null);
                     }
                 }
             }
@@ -94,26 +94,26 @@ public sealed class GranularSettingsManager
             {
                 if (TryRestoreFromBackup(primaryPath, bakPath, opts, out T? restored) && restored is not null)
                 {
-                    return new SettingsLoadOutcome<T>(restored, PrimaryParsedSuccessfully: false, RecoveredFromBackup: true, UsedClearDefaults: false,
-                        RecoveryNotice: $"Primary settings file '{Path.GetFileName(primaryPath)}' was corrupt ({primaryEx.Message}); self-healed from '.bak'.");
+                    return new SettingsLoadOutcome<T>(restored, LoadedFromPrimary: false, HealedFromBackup: true, CreatedDefault: false,
+                        DiagnosticWarning: $"Primary settings file '{Path.GetFileName(primaryPath)}' was corrupt ({primaryEx.Message}); self-healed from '.bak'.");
                 }
 
                 T cleanDefaults = defaultFactory();
                 SaveAtomically(primaryPath, cleanDefaults, opts, recordSnapshot: true);
-                return new SettingsLoadOutcome<T>(cleanDefaults, PrimaryParsedSuccessfully: false, RecoveredFromBackup: false, UsedClearDefaults: true,
-                    RecoveryNotice: $"Primary settings file '{Path.GetFileName(primaryPath)}' and backup were unreadable; initialized clean defaults.");
+                return new SettingsLoadOutcome<T>(cleanDefaults, LoadedFromPrimary: false, HealedFromBackup: false, CreatedDefault: true,
+                    DiagnosticWarning: $"Primary settings file '{Path.GetFileName(primaryPath)}' and backup were unreadable; initialized clean defaults.");
             }
         }
 
         if (File.Exists(bakPath) && TryRestoreFromBackup(primaryPath, bakPath, opts, out T? restoredFromBak) && restoredFromBak is not null)
         {
-            return new SettingsLoadOutcome<T>(restoredFromBak, PrimaryParsedSuccessfully: false, RecoveredFromBackup: true, UsedClearDefaults: false,
-                RecoveryNotice: $"Primary settings file '{Path.GetFileName(primaryPath)}' was missing; restored from '.bak'.");
+            return new SettingsLoadOutcome<T>(restoredFromBak, LoadedFromPrimary: false, HealedFromBackup: true, CreatedDefault: false,
+                DiagnosticWarning: $"Primary settings file '{Path.GetFileName(primaryPath)}' was missing; restored from '.bak'.");
         }
 
         T clean = defaultFactory();
         SaveAtomically(primaryPath, clean, opts, recordSnapshot: true);
-        return new SettingsLoadOutcome<T>(clean, PrimaryParsedSuccessfully: false, RecoveredFromBackup: false, UsedClearDefaults: true, RecoveryNotice: null);
+        return new SettingsLoadOutcome<T>(clean, LoadedFromPrimary: false, HealedFromBackup: false, CreatedDefault: true, DiagnosticWarning: null);
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ namespace Foundation.Core.BusinessLayer.Utilities.Volume
 
         private static bool PlatformDoesNotRequireExplicitMute(Platform platform)
         {
-            return (platform != Platform.d18) && (platform != Platform.D9) && (platform != Platform.D9Plus) &
+            return (platform != Platform.D8) && (platform != Platform.D9) && (platform != Platform.D9Plus) &
                    (platform != Platform.D10) && (platform != Platform.Unknown);
         }
 
