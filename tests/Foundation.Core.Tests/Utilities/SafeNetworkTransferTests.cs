@@ -1,0 +1,150 @@
+using System.Collections.Concurrent;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using Foundation.Core;
+using Xunit;
+
+namespace Foundation.Core.Tests.Utilities
+{
+    public class SafeNetworkTransferTests
+    {
+        private static readonly byte[] Body = RandomNumberGenerator.GetBytes(200_000);
+        private static readonly string BodySha256 = Convert.ToHexString(SHA256.HashData(Body)).ToLowerInvariant();
+
+        [Fact]
+        public async Task DownloadsVerifiesAndResumesFromLoopback()
+        {
+            using var dir = new TempDir();
+            using var server = new LoopbackFileServer(Body);
+            var dest = dir.Combine("dl", "file.bin");
+
+            var result = await SafeNetworkTransfer.DownloadVerifiedAsync(server.Url, dest, BodySha256.ToUpperInvariant(), Body.Length, allowLoopbackHttp: true);
+
+            Assert.Equal(Body, File.ReadAllBytes(dest));
+            Assert.Equal(BodySha256, result.Sha256Hex);
+            Assert.Equal(Body.Length, result.BytesTransferred);
+            Assert.False(result.ResumedFromPartial);
+
+            var resumedDest = dir.Combine("dl", "resumed.bin");
+            File.WriteAllBytes(resumedDest + ".partial_default", Body[..50_000]);
+            var resumed = await SafeNetworkTransfer.DownloadVerifiedAsync(server.Url, resumedDest, BodySha256, Body.Length, allowLoopbackHttp: true);
+
+            Assert.True(resumed.ResumedFromPartial);
+            Assert.Contains("bytes=50000-", server.Ranges);
+            Assert.Equal(Body, File.ReadAllBytes(resumedDest));
+            Assert.False(File.Exists(resumedDest + ".partial_default"));
+        }
+
+        [Fact]
+        public async Task WrongHashOrSizeIsRefusedAndNothingIsKept()
+        {
+            using var dir = new TempDir();
+            using var server = new LoopbackFileServer(Body);
+            var dest = dir.Combine("file.bin");
+
+            await Assert.ThrowsAsync<InvalidDataException>(() =>
+                SafeNetworkTransfer.DownloadVerifiedAsync(server.Url, dest, new string('0', 64), allowLoopbackHttp: true));
+            await Assert.ThrowsAsync<InvalidDataException>(() =>
+                SafeNetworkTransfer.DownloadVerifiedAsync(server.Url, dest, expectedSizeBytes: Body.Length + 1, allowLoopbackHttp: true));
+
+            Assert.Empty(Directory.GetFiles(dir.Path));
+        }
+
+        [Fact]
+        public async Task MissingFileFailsWithoutRetrying()
+        {
+            using var dir = new TempDir();
+            using var server = new LoopbackFileServer(Body);
+
+            var ex = await Assert.ThrowsAsync<HttpRequestException>(() =>
+                SafeNetworkTransfer.DownloadVerifiedAsync(new Uri(server.Url, "missing"), dir.Combine("x.bin"), allowLoopbackHttp: true));
+
+            Assert.Equal(HttpStatusCode.NotFound, ex.StatusCode);
+            Assert.Equal(1, server.Requests);
+        }
+
+        [Fact]
+        public async Task GuardBlocksForbiddenAddressesSchemesAndPlainHttp()
+        {
+            using var dir = new TempDir();
+            var dest = dir.Combine("x.bin");
+
+            await Assert.ThrowsAsync<InvalidOperationException>(() =>
+                SafeNetworkTransfer.DownloadVerifiedAsync(new Uri("http://169.254.169.254/latest/meta-data"), dest, requireHttps: false));
+            await Assert.ThrowsAsync<InvalidOperationException>(() =>
+                SafeNetworkTransfer.DownloadVerifiedAsync(new Uri("http://127.0.0.1:9/file"), dest));
+            foreach (var uri in new[] { "https://metadata.google.internal/x", "ftp://127.0.0.1/x", "https://[fe80::1]/x", "https://[::ffff:169.254.1.1]/x" })
+            {
+                Assert.Throws<InvalidOperationException>(() => SafeNetworkTransfer.ValidateRequestUri(new Uri(uri)));
+            }
+
+            SafeNetworkTransfer.ValidateRequestUri(new Uri("http://localhost/x"), requireHttps: true, allowLoopbackHttp: true);
+            Assert.False(File.Exists(dest));
+        }
+
+        /// <summary>Serves one byte array over plain HTTP on 127.0.0.1, honouring open-ended Range requests.</summary>
+        private sealed class LoopbackFileServer : IDisposable
+        {
+            private readonly HttpListener _listener = new();
+            private readonly byte[] _body;
+            private int _requests;
+
+            public LoopbackFileServer(byte[] body)
+            {
+                _body = body;
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Url = new Uri($"http://127.0.0.1:{port}/file.bin");
+                _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+                _listener.Start();
+                _ = Task.Run(ServeAsync);
+            }
+
+            public Uri Url { get; }
+            public ConcurrentQueue<string> Ranges { get; } = new();
+            public int Requests => Volatile.Read(ref _requests);
+
+            private async Task ServeAsync()
+            {
+                while (true)
+                {
+                    HttpListenerContext context;
+                    try { context = await _listener.GetContextAsync(); }
+                    catch { return; }
+
+                    Interlocked.Increment(ref _requests);
+                    var response = context.Response;
+                    if (context.Request.Url.AbsolutePath != Url.AbsolutePath)
+                    {
+                        response.StatusCode = 404;
+                        response.Close();
+                        continue;
+                    }
+
+                    long start = 0;
+                    var range = context.Request.Headers["Range"];
+                    if (range != null)
+                    {
+                        Ranges.Enqueue(range);
+                        start = long.Parse(range["bytes=".Length..].TrimEnd('-'));
+                        response.StatusCode = 206;
+                        response.AddHeader("Content-Range", $"bytes {start}-{_body.Length - 1}/{_body.Length}");
+                    }
+
+                    response.ContentLength64 = _body.Length - start;
+                    try { await response.OutputStream.WriteAsync(_body.AsMemory((int)start)); response.Close(); }
+                    catch { }
+                }
+            }
+
+            public void Dispose()
+            {
+                _listener.Stop();
+                _listener.Close();
+            }
+        }
+    }
+}
