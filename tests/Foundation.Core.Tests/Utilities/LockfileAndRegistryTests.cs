@@ -120,6 +120,7 @@ namespace Foundation.Core.Tests.Utilities
 
             var ex = Assert.Throws<InvalidOperationException>(() => PlatformRegistryFactory.CreateDefault(sandbox with { RegistryHivePath = null }));
             Assert.True(SandboxEnvironmentSeam.IsContainmentViolation(ex));
+            Assert.Throws<PlatformNotSupportedException>(() => new WindowsPlatformRegistry().GetValue(PlatformRegistryHive.CurrentUser, "Software", "x"));
         }
 
         private static PidSafeLockEnvelope ReadEnvelope(string path) =>
