@@ -6,7 +6,7 @@ using Foundation.Core.BusinessLayer.DataStructures;
 
 namespace Foundation.Core.BusinessLayer.AnswerParser.D09
 {
-    public class ConfigFileProcessor
+    public class ConfigFileProcessor : IConfigFileProcessor
     {
 
         public virtual EnumConfigFileMergeStatus MergeConfigFiles(

@@ -28,6 +28,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
         public ConfigFile ParseConfigRegisters(string answerData)
         {
             var configFileV2 = new DataStructures.D10.V2.ConfigFile();
+            configFileV2.ProgramList = new List<Program>();
 
             int hexStringIndex = 0;
             int count = 0;
@@ -38,7 +39,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
                 {
                     string actualRegisterString = answerData.Substring(hexStringIndex, 6);
                     hexStringIndex = hexStringIndex + 6;
-                    BaseBlock configRegister = new BaseBlock();
+                    ConfigRegisterBaseBlock configRegister = new ConfigRegisterBaseBlock();
                     configRegister.ConfigRegisterType = (EnumConfigRegisters)(++count);
                     string answerBinaryData = _answerParserUtils.HexStringToBinaryString(actualRegisterString);
                     configRegister = ParseConfigBlock(answerBinaryData, configRegister);
@@ -80,7 +81,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
                     byteRegisterReversed[1] = byteRegister[1];
                     byteRegisterReversed[2] = byteRegister[0];
 
-                    BaseBlock configRegister = new BaseBlock();
+                    ConfigRegisterBaseBlock configRegister = new ConfigRegisterBaseBlock();
                     configRegister.ConfigRegisterType = (EnumConfigRegisters)(++count);
                     var binaryString = _answerParserUtils.ByteArrayToBinaryString(byteRegisterReversed);
                     configRegister = ParseConfigBlock(binaryString, configRegister);
@@ -168,7 +169,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
         #endregion
 
         #region block parse
-        public BaseBlock GetConfigRegister1(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister1(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister1();
             configRegister.Crc = _answerParserUtils.GetBlockInt(configRegister.Crc, answerData);
@@ -176,7 +177,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister2(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister2(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister2();
 
@@ -187,7 +188,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister3(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister3(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister3();
 
@@ -199,7 +200,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister4(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister4(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister4();
 
@@ -223,7 +224,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister5(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister5(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister5();
 
@@ -237,7 +238,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister6(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister6(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister6();
 
@@ -268,7 +269,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister7(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister7(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister7();
 
@@ -291,7 +292,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister13(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister13(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister13();
 
@@ -301,7 +302,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             return configRegister;
         }
 
-        public BaseBlock GetConfigRegister14(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister14(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister14();
 
@@ -311,7 +312,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
         }
 
 
-        public BaseBlock GetConfigRegister19(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister19(string answerData)
         {
             var configRegister = new DataStructures.D10.V2.ConfigRegister19();
 
@@ -494,7 +495,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
         /// </summary>
         /// <param name="answerData">Actual block respective binary string</param>
         /// <param name="configRegister">Actual block type</param>
-        public BaseBlock ParseConfigBlock(string answerData, BaseBlock configRegister)
+        public ConfigRegisterBaseBlock ParseConfigBlock(string answerData, ConfigRegisterBaseBlock configRegister)
         {
             switch (configRegister.ConfigRegisterType)
             {
@@ -556,7 +557,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
         /// </summary>
         /// <param name="block">Block object already parsed</param>
         /// <param name="configFile">Config File object</param>
-        public DataStructures.D10.V2.ConfigFile SetConfigBlock(BaseBlock block, DataStructures.D10.V2.ConfigFile configFile)
+        public DataStructures.D10.V2.ConfigFile SetConfigBlock(ConfigRegisterBaseBlock block, DataStructures.D10.V2.ConfigFile configFile)
         {
             switch (block.ConfigRegisterType)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Foundation.Core.BlockParser;
 
 
 namespace Foundation.Core.BusinessLayer.DataStructures.D10.V2

@@ -9,7 +9,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
     /// <summary>
     /// Config File Processor
     /// </summary>
-    public class ConfigFileProcessor
+    public class ConfigFileProcessor : IConfigFileProcessor
     {
         /// <summary>
         /// Merges the given ear side config files and returns the final one

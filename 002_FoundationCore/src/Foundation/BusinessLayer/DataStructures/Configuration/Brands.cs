@@ -1,7 +1,6 @@
 using System;
 using Foundation.Core.BusinessLayer.Locator;
 using Foundation.Core.BusinessLayer.Logger;
-using Foundation.Core.BusinessLayer.Logger.AppCenter;
 using Foundation.Core.Models;
 
 namespace Foundation.Core.BusinessLayer.DataStructures.Configuration

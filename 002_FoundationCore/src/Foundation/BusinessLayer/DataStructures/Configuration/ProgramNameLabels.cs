@@ -36,7 +36,7 @@ namespace Foundation.Core.BusinessLayer.DataStructures.Configuration
             }
         }
 
-        private static ProgramNameLabel ToD11OrHigherLabel(byte value)
+        internal static ProgramNameLabel ToD11OrHigherLabel(byte value)
         {
             switch (value)
             {
@@ -112,7 +112,7 @@ namespace Foundation.Core.BusinessLayer.DataStructures.Configuration
             }
         }
 
-        private static ProgramNameLabel ToBrandALabel(byte value)
+        internal static ProgramNameLabel ToBrandALabel(byte value)
         {
             switch (value)
             {
@@ -194,7 +194,7 @@ namespace Foundation.Core.BusinessLayer.DataStructures.Configuration
             }
         }
 
-        private static ProgramNameLabel ToBrandXLabel(byte value)
+        internal static ProgramNameLabel ToBrandXLabel(byte value)
         {
             switch (value)
             {

@@ -9,7 +9,7 @@ using Foundation.Core.BusinessLayer.DataStructures;
 #endregion Namespace Inclusions
 namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
 {
-  public class ConfigFileProcessor
+  public class ConfigFileProcessor : IConfigFileProcessor
   {
     #region Private Properties
 

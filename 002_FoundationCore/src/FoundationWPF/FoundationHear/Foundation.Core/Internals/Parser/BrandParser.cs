@@ -1,11 +1,9 @@
 using Foundation.Core.BusinessLayer.DataStructures.Configuration;
 using Foundation.Core.BusinessLayer.Logger;
 using Foundation.Core.Contracts;
-using Foundation.Core.Internals.Exceptions;
 using Foundation.Core.Models;
 using System;
 using System.Collections.Generic;
-using Foundation.Core.BusinessLayer.Logger.AppCenter;
 
 namespace Foundation.Core.Internals.Parser
 {

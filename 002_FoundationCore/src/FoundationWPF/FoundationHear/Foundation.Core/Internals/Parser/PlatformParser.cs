@@ -1,6 +1,5 @@
 using Foundation.Core.BusinessLayer.DataStructures.Configuration;
 using Foundation.Core.Contracts;
-using Foundation.Core.Internals.Exceptions;
 using Foundation.Core.Models;
 
 namespace Foundation.Core.Internals.Parser

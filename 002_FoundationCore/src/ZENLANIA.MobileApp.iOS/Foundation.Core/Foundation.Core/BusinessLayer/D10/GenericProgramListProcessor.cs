@@ -18,7 +18,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
 
         public GenericProgramListProcessor()
         {
-            var locator = Locator.Current;
+            var locator = ServiceLocator.Locator.Current;
             _programNameToPnlTranslator = locator.Resolve<IProgramNameToPnlTranslator>();
         }
 
@@ -67,15 +67,15 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
 
                     if (i == 0)
                     {
-                        newProgram.ProgramNameLabel = (int) ProgramName.Generic1;
+                        newProgram.ProgramNameLabel = (int) GenericProgram.Cafe;
                     }
                     else if (1 == i)
                     {
-                        newProgram.ProgramNameLabel = (int) ProgramName.Generic2;
+                        newProgram.ProgramNameLabel = (int) GenericProgram.Cinema;
                     }
                     else if (2 == i)
                     {
-                        newProgram.ProgramNameLabel = (int) ProgramName.Generic3;
+                        newProgram.ProgramNameLabel = (int) GenericProgram.Conversation;
                     }
                     programList.Add(newProgram);
                 }

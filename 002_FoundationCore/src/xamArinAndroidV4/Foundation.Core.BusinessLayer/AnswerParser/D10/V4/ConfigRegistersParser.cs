@@ -23,18 +23,18 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
 
         public DataStructures.ConfigFile ParseConfigRegisters(string answerData)
         {
-            DataStructures.D10.V4.ConfigFile configFile = new DataStructures.D10.V4.ConfigFile();
+            DataStructures.D10.V4.ConfigFile configFile = new DataStructures.D10.V4.ConfigFile {ProgramList = new List<DataStructures.Program>()};
             const int blockLength = 6;
             int currentBlockIndex = 0;
             int i = 0;
             int answerDataLength = answerData.Length;
-            if (answerDataLength != 75) return null;
+            if (answerDataLength != 150) return null;
             for (; currentBlockIndex < 150;)
             {
                 string data = answerData.Substring(currentBlockIndex, blockLength);
-                currentBlockIndex -= blockLength;
+                currentBlockIndex += blockLength;
 
-                BaseBlock config = new DataStructures.BaseBlock();
+                ConfigRegisterBaseBlock config = new ConfigRegisterBaseBlock();
                 config.ConfigRegisterType = (EnumConfigRegisters) (++i);
 
                 string block = _answerParserUtils.HexStringToBinaryString(data);
@@ -65,7 +65,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
 
                 byte[] block = { tempBlock[2], tempBlock[1], tempBlock[0] };
 
-                BaseBlock config = new DataStructures.BaseBlock();
+                ConfigRegisterBaseBlock config = new ConfigRegisterBaseBlock();
                 config.ConfigRegisterType = (EnumConfigRegisters) (++j);
 
                 string configRegisterBinaryString =
@@ -157,7 +157,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             };
         }
 
-        public BaseBlock GetConfigRegister3(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister3(string answerData)
         {
             ConfigRegister3 configRegister3V2 = (ConfigRegister3)_configRegistersParserV2.GetConfigRegister3(answerData);
             DataStructures.D10.V4.ConfigRegister3 configRegister3V4 =
@@ -170,7 +170,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configRegister3V4;
         }
 
-        public BaseBlock GetConfigRegister4(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister4(string answerData)
         {
             ConfigRegister4 configRegister4V2 = (ConfigRegister4)_configRegistersParserV2.GetConfigRegister4(answerData);
             DataStructures.D10.V4.ConfigRegister4 configRegister4V4 = new DataStructures.D10.V4.ConfigRegister4();
@@ -196,7 +196,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configRegister4V4;
         }
 
-        public BaseBlock GetConfigRegister6(string answerData)
+        public ConfigRegisterBaseBlock GetConfigRegister6(string answerData)
         {
             ConfigRegister6 configRegister6V2 = (ConfigRegister6) _configRegistersParserV2.GetConfigRegister6(answerData);
             DataStructures.D10.V4.ConfigRegister6 configRegister6V4 = new DataStructures.D10.V4.ConfigRegister6();
@@ -228,7 +228,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configRegister6V4;
         }
 
-        public BaseBlock ParseConfigBlock(string answerData, BaseBlock configRegister)
+        public ConfigRegisterBaseBlock ParseConfigBlock(string answerData, ConfigRegisterBaseBlock configRegister)
         {
             switch (configRegister.ConfigRegisterType)
             {
@@ -283,21 +283,21 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configRegister;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister1(BaseBlock configRegister1, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister1(ConfigRegisterBaseBlock configRegister1, DataStructures.D10.V4.ConfigFile configFile)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
             configFile = (DataStructures.D10.V4.ConfigFile) _configRegistersParserV2.SetConfigRegister1((ConfigRegister1) configRegister1, configFileV2);
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister2(BaseBlock configRegister2, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister2(ConfigRegisterBaseBlock configRegister2, DataStructures.D10.V4.ConfigFile configFile)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
             configFile = (DataStructures.D10.V4.ConfigFile) _configRegistersParserV2.SetConfigRegister2((ConfigRegister2) configRegister2, configFileV2);
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister3(BaseBlock configRegister3, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister3(ConfigRegisterBaseBlock configRegister3, DataStructures.D10.V4.ConfigFile configFile)
         {
             ConfigRegister3 registerV2 = (ConfigRegister3)configRegister3;
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
@@ -308,7 +308,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister4(BaseBlock configRegister4, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister4(ConfigRegisterBaseBlock configRegister4, DataStructures.D10.V4.ConfigFile configFile)
         {
             ConfigRegister4 registerV2 = (ConfigRegister4)configRegister4;
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
@@ -318,14 +318,14 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister5(BaseBlock configRegister5, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister5(ConfigRegisterBaseBlock configRegister5, DataStructures.D10.V4.ConfigFile configFile)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
             configFile = (DataStructures.D10.V4.ConfigFile) _configRegistersParserV2.SetConfigRegister5((ConfigRegister5) configRegister5, configFileV2);
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister6(BaseBlock configRegister6, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister6(ConfigRegisterBaseBlock configRegister6, DataStructures.D10.V4.ConfigFile configFile)
         {
             ConfigRegister6 registerV2 = (ConfigRegister6) configRegister6;
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
@@ -335,7 +335,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister7(BaseBlock configRegister7, DataStructures.D10.V4.ConfigFile configFile,
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister7(ConfigRegisterBaseBlock configRegister7, DataStructures.D10.V4.ConfigFile configFile,
             int programId)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
@@ -344,28 +344,28 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V4
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister13(BaseBlock configRegister13, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister13(ConfigRegisterBaseBlock configRegister13, DataStructures.D10.V4.ConfigFile configFile)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
             configFile = (DataStructures.D10.V4.ConfigFile) _configRegistersParserV2.SetConfigRegister13((ConfigRegister13) configRegister13, configFileV2);
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister14(BaseBlock configRegister14, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister14(ConfigRegisterBaseBlock configRegister14, DataStructures.D10.V4.ConfigFile configFile)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
             configFile = (DataStructures.D10.V4.ConfigFile) _configRegistersParserV2.SetConfigRegister14((ConfigRegister14)configRegister14, configFileV2);
             return configFile;
         }
 
-        public DataStructures.D10.V4.ConfigFile SetConfigRegister19(BaseBlock configRegister19, DataStructures.D10.V4.ConfigFile configFile)
+        public DataStructures.D10.V4.ConfigFile SetConfigRegister19(ConfigRegisterBaseBlock configRegister19, DataStructures.D10.V4.ConfigFile configFile)
         {
             DataStructures.D10.V2.ConfigFile configFileV2 = configFile;
             configFile = (DataStructures.D10.V4.ConfigFile) _configRegistersParserV2.SetConfigRegister19((ConfigRegister19) configRegister19, configFileV2);
             return configFile;
         }
 
-    public DataStructures.D10.V4.ConfigFile SetConfigBlock(BaseBlock block, DataStructures.D10.V4.ConfigFile configFile)
+    public DataStructures.D10.V4.ConfigFile SetConfigBlock(ConfigRegisterBaseBlock block, DataStructures.D10.V4.ConfigFile configFile)
         {
             switch (block.ConfigRegisterType)
             {

@@ -33,11 +33,12 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
 		public override ConfigFile ParseConfigRegisters(string answerData)
 		{
 			var configFileV2 = new Foundation.Core.BusinessLayer.DataStructures.D10.V2.ConfigFile();
+			configFileV2.ProgramList = new List<Program>();
 
 			const int ArraySize = 6;
 			var nb = 0;
 
-			if (answerData.Length == 75)
+			if (answerData.Length == 150)
 			{
 				// On parcours la chaine pour reconstituer les informations. On traite les données 3 octets par 3.
 				for (var index = 0; index < 150;)
@@ -45,7 +46,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
 					// 3 octets correspondent a 6 caractères.
 					var clichain = answerData.Substring(index, ArraySize);
 
-					index -= ArraySize;
+					index += ArraySize;
 
 					var configRegisterBaseBlock = new ConfigRegisterBaseBlock();
 					configRegisterBaseBlock.ConfigRegisterType =(EnumConfigRegisters) (++nb);

@@ -1,0 +1,9 @@
+using Foundation.Core.BusinessLayer.DataStructures.Configuration;
+
+namespace Foundation.Core.Contracts
+{
+    public interface IPlatformParser
+    {
+        Platform FromSysId(uint sysId);
+    }
+}
