@@ -88,7 +88,11 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             AnswerParser.D09.ConfigFileProcessor commonProcessor = new AnswerParser.D09.ConfigFileProcessor();
 
             // get the merged config file(generic info)
-            commonProcessor.GetMergedConfigFile(leftConfigFile, rightConfigFile, out mergedConfigFile);
+            EnumConfigFileMergeStatus commonResult = commonProcessor.GetMergedConfigFile(leftConfigFile, rightConfigFile, out mergedConfigFile);
+            if (EnumConfigFileMergeStatus.ConfigMergeSuccess != commonResult)
+            {
+                return commonResult;
+            }
 
             // merge the config file as per cross exam check in EP40v5.6.1(FAPI-140)
             if (leftConfigFile.SmartPairingEnabled != rightConfigFile.SmartPairingEnabled)

@@ -405,7 +405,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
 			configFile.VcDecoupled = configRegister6.VDec.Value;
 			configFile.TinnitusDecoupled = configRegister6.TDec.Value;
 			configFile.Aad = configRegister6.Aad.Value;
-			configFile.Ftbr = configRegister6.Fb4H.Value;
+			configFile.Ftbr = configRegister6.Ft.Value;
 			configFile.Fb4H = configRegister6.Fb4H.Value;
 			configFile.BatteryTypeLeft = configFile.BatteryTypeRight = configRegister6.Bat.Value;
 			configFile.EqMode = configRegister6.Eqm.Value;
