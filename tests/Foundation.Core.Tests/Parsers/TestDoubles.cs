@@ -23,7 +23,7 @@ namespace Foundation.Core.Tests.Parsers
     /// <summary>App settings (IFoundationConfigurationManager) that answer only the app brand; everything else is default.</summary>
     public class BrandSettings : DispatchProxy
     {
-        public static EnumBrand Brand { get; set; } = EnumBrand.Brivivia;
+        public EnumBrand Brand { get; set; } = EnumBrand.Brivivia;
 
         protected override object Invoke(MethodInfo targetMethod, object[] args)
         {
