@@ -9,7 +9,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
     /// <summary>
     /// Config File Processor
     /// </summary>
-    public class ConfigFileProcessor
+    public class ConfigFileProcessor : IConfigFileProcessor
     {
         /// <summary>
         /// Merges the given ear side config files and returns the final one
@@ -88,7 +88,11 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
             AnswerParser.D09.ConfigFileProcessor commonProcessor = new AnswerParser.D09.ConfigFileProcessor();
 
             // get the merged config file(generic info)
-            commonProcessor.GetMergedConfigFile(leftConfigFile, rightConfigFile, out mergedConfigFile);
+            EnumConfigFileMergeStatus commonResult = commonProcessor.GetMergedConfigFile(leftConfigFile, rightConfigFile, out mergedConfigFile);
+            if (EnumConfigFileMergeStatus.ConfigMergeSuccess != commonResult)
+            {
+                return commonResult;
+            }
 
             // merge the config file as per cross exam check in EP40v5.6.1(FAPI-140)
             if (leftConfigFile.SmartPairingEnabled != rightConfigFile.SmartPairingEnabled)
