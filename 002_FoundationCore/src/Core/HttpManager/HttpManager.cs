@@ -9,6 +9,7 @@ using Foundation.Core.BusinessLayer.HttpManager.PatchExtension;
 using Foundation.Core.BusinessLayer.Logger;
 using Foundation.Core.BusinessLayer.Manager;
 using Foundation.Core.BusinessLayer.Manager.HttpManager;
+using Foundation.Core.BusinessLayer.Utilities;
 
 namespace Foundation.Core.BusinessLayer.HttpManager
 {

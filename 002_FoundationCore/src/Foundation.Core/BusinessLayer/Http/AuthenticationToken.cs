@@ -1,4 +1,4 @@
-namespace Foundation.Core.BusinessLayer.Http
+namespace Foundation.Core.BusinessLayer.HttpManager
 {
     /// <summary>
     /// The Structure that contains the value of the token.

@@ -1,4 +1,4 @@
-namespace Foundation.Core.BusinessLayer.Http
+namespace Foundation.Core.BusinessLayer.HttpManager
 {
     /// <summary>
     /// The HTTP Get Request Object for Headers

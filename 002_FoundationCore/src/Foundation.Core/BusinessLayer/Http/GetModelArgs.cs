@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Foundation.Core.BusinessLayer.Http
+namespace Foundation.Core.BusinessLayer.HttpManager
 {
     /// <summary>
     ///     The HTTP Get Request Object

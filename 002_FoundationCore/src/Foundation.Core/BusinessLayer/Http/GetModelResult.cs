@@ -1,6 +1,6 @@
 using System.Net.Http.Headers;
 
-namespace Foundation.Core.BusinessLayer.Http
+namespace Foundation.Core.BusinessLayer.HttpManager
 {
     /// <summary>
     ///     A structure indicating the results of making an HTTP Get request.

@@ -1,4 +1,4 @@
-namespace Foundation.Core.BusinessLayer.Http
+namespace Foundation.Core.BusinessLayer.HttpManager
 {
 	
 	public class AuthenticationTokenBuilder

@@ -3,7 +3,7 @@ namespace Foundation.Core.BusinessLayer.Utilities
     /// <summary>
     /// Interface for Internet Connection Manager.
     /// </summary>
-    public interface IInternetConnectionManager
+    public interface IConnectivityManager
     {
         /// <summary>
         /// Check if Internet is connected.

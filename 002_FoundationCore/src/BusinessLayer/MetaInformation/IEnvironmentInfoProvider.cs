@@ -1,0 +1,7 @@
+namespace Foundation.Core.BusinessLayer.MetaInformation
+{
+    public interface IEnvironmentInfoProvider
+    {
+        IEnvironmentInfo EnvironmentInformation { get; set; }
+    }
+}
