@@ -372,7 +372,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
         {
             var responseStatusCode = responseMessage.StatusCode;
 
-            if (Enum.TryParse(((int)responseStatusCode).ToString(), out HttpOperationResultState result))
+            if (Enum.TryParse(((int)responseStatusCode).ToString(), out HttpOperationResultState result) && Enum.IsDefined(result))
             {
                 return result;
             }

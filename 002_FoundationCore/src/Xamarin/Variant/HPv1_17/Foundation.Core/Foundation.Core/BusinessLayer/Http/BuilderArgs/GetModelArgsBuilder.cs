@@ -47,7 +47,6 @@ namespace Foundation.Core.BusinessLayer.HttpManager
 			var modelArgs = new GetModelArgs<TModel>()
 			                                         {
 				                                         AuthenticationToken = _authenticationToken,
-				                                         ContentType = _contentType,
 				                                         Headers = _headers,
 				                                         Url = _url,
 			                                         };
