@@ -4,6 +4,7 @@ using Echo = Foundation.Core.Tests.Http.EchoServer.Echo;
 
 namespace Foundation.Core.Tests.Http
 {
+    [Collection("Http")]
     public class HttpManagerTests : IDisposable
     {
         private readonly EchoServer _server = new();

@@ -18,6 +18,10 @@ using Foundation.Simulators.VersionCheck;
 
 namespace Foundation.Core.Tests.Http
 {
+    /// <summary>These tests log through the static Log and build the static Locator: they run alone, beside no other collection.</summary>
+    [Xunit.CollectionDefinition("Http", DisableParallelization = true)]
+    public class HttpCollection { }
+
     /// <summary>The client's platform pieces (connectivity, message handler, app utilities, localization) and the area's registrations as FoundationBase makes them.</summary>
     public static class HttpRig
     {
