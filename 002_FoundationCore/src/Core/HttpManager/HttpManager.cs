@@ -9,6 +9,7 @@ using Foundation.Core.BusinessLayer.HttpManager.PatchExtension;
 using Foundation.Core.BusinessLayer.Logger;
 using Foundation.Core.BusinessLayer.Manager;
 using Foundation.Core.BusinessLayer.Manager.HttpManager;
+using Foundation.Core.BusinessLayer.Utilities;
 
 namespace Foundation.Core.BusinessLayer.HttpManager
 {
@@ -371,7 +372,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
         {
             var responseStatusCode = responseMessage.StatusCode;
 
-            if (Enum.TryParse(((int)responseStatusCode).ToString(), out HttpOperationResultState result))
+            if (Enum.TryParse(((int)responseStatusCode).ToString(), out HttpOperationResultState result) && Enum.IsDefined(result))
             {
                 return result;
             }

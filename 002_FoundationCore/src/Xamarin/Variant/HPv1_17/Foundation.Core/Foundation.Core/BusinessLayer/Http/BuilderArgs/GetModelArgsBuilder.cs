@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Foundation.Core.BusinessLayer.Http
+namespace Foundation.Core.BusinessLayer.HttpManager
 {
 	
 	public class GetModelArgsBuilder<TModel>
@@ -47,7 +47,6 @@ namespace Foundation.Core.BusinessLayer.Http
 			var modelArgs = new GetModelArgs<TModel>()
 			                                         {
 				                                         AuthenticationToken = _authenticationToken,
-				                                         ContentType = _contentType,
 				                                         Headers = _headers,
 				                                         Url = _url,
 			                                         };
