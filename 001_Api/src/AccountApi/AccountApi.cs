@@ -101,7 +101,8 @@ namespace Foundation.AccountApi
     public enum TokenErrorCode
     {
         None = 0,
-        InvalidSecretKey = 1006
+        InvalidSecretKey = 1006,
+        AppIdIncorrect = 1007
     }
 
     public enum UnregisterResponseStatus
@@ -114,6 +115,7 @@ namespace Foundation.AccountApi
     {
         None,
         Success = 1,
+        UserFound = 1002,
         AuthenticationFailed = 1001,
         InvalidSessionId = 1003,
         UserNotFound = 1005,

@@ -1,4 +1,3 @@
-using Boom3D;
 using Foundation.Common;
 using Foundation.Core.Services;
 using Newtonsoft.Json;

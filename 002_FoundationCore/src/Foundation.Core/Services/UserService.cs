@@ -298,7 +298,7 @@ namespace Foundation.Core.Services
                 if (response.IsSuccessStatusCode && response.Content != null)
                 {
                     if (response.Content?.StatusCode == SignUpStatus.Success ||
-                        response.Content?.StatusCode == SignUpStatus.VerificationPending)
+                        response.Content?.StatusCode == SignUpStatus.PendingVerification)
                     {
                         return Result.Success();
                     }

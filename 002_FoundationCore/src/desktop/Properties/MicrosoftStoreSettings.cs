@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using Foundation.Api;
 using Foundation.Core;
-using JalnoZa.Common;
 using Newtonsoft.Json;
 
 namespace Foundation.Core

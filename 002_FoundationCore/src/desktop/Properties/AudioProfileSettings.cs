@@ -1,0 +1,6 @@
+namespace Foundation.Core
+{
+    public class AudioProfileSettings : PropertyStore
+    {
+    }
+}
