@@ -96,9 +96,9 @@ public sealed class ApiServer : IDisposable
         {
             reply = _routes.Select(route => route(apiRequest)).FirstOrDefault(r => r != null) ?? new ApiReply(404, new { reason = "no such route" });
         }
-        catch (JsonException e)
+        catch (Exception e)
         {
-            reply = new ApiReply(400, new { reason = e.Message });
+            reply = new ApiReply(e is JsonException ? 400 : 500, new { reason = e.Message });
         }
 
         var bytes = JsonSerializer.SerializeToUtf8Bytes(reply.Body, reply.Body.GetType(), Json);

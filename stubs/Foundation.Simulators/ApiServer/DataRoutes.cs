@@ -37,8 +37,8 @@ public sealed class DataRoutes
         {
             ("POST", "/auth/token") => RadioToken(r),
             ("GET", "/api/paddle/v1/pricing-list") => ApiReply.Ok(_data.Pricing),
-            ("POST", "/win/native/queryupdate") => Update(r.Read<UpdateArgs>()),
-            ("POST", "/win/native/resellerqueryupdate") => string.IsNullOrEmpty(r.Read<UpdateArgs>().Reseller) ? new ApiReply(400, new { reason = "reseller required" }) : Update(r.Read<UpdateArgs>()),
+            ("POST", "/win/native/queryupdate") => Update(r.Read<UpdateArgs>(), false),
+            ("POST", "/win/native/resellerqueryupdate") => Update(r.Read<UpdateArgs>(), true),
             ("GET", "/config/") => Config(r.Query["country"]),
             _ => null
         };
@@ -89,10 +89,10 @@ public sealed class DataRoutes
         return ApiReply.Ok(new CommonResponse(Page(stations.Select(st => st.Item))));
     }
 
-    private ApiReply Update(UpdateArgs args)
+    private ApiReply Update(UpdateArgs args, bool reseller)
     {
-        if (!Version.TryParse(args.AppVersion, out var current))
-            return new ApiReply(400, new { reason = "app_version required" });
+        if (!Version.TryParse(args.AppVersion, out var current) || (reseller && string.IsNullOrEmpty(args.Reseller)))
+            return new ApiReply(400, new { reason = reseller ? "app_version and reseller required" : "app_version required" });
         return ApiReply.Ok(Version.Parse(_data.Update.Version) > current ? _data.Update : new UpdateResponse(false, args.AppVersion, null, null));
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the Microsoft identity platform (client-credentials token) and the Microsoft Store collections API,
 // the in-app offers server and the tracking server. The Store answers unpaid (an empty collection) unless a test sets
-// the products a user owns; the offers server has no offer; the tracking server records installs and launches.
+// the products a user owns; the offers server has no offer; the tracking server records installs.
 using System.Collections.Concurrent;
 using Foundation.Api.MicrosoftStore;
 using Foundation.AppApi;
@@ -12,9 +12,6 @@ public sealed class StoreRoutes
     private readonly ConcurrentDictionary<string, bool> _tokens = new();
     private readonly ConcurrentDictionary<string, StoreCollectionItem[]> _collections = new();
     private readonly ConcurrentDictionary<string, TrackInstallArgs> _installs = new();
-
-    /// <summary>The number of launches tracked.</summary>
-    public int Launches;
 
     /// <summary>Sets the products the Store user owns (a test's own call; by default none).</summary>
     public void SetCollection(string storeUserId, params StoreCollectionItem[] items) => _collections[storeUserId] = items;
@@ -58,7 +55,6 @@ public sealed class StoreRoutes
     {
         if (string.IsNullOrEmpty(args.DeviceId))
             return new ApiReply(400, new TrackLaunchResponse((int)TrackInstallStatusCode.MissingParameter));
-        Interlocked.Increment(ref Launches);
         return ApiReply.Ok(new TrackLaunchResponse((int)TrackInstallStatusCode.Success));
     }
 

@@ -53,4 +53,14 @@ public class SettingsTests(ApiFixture fixture)
 
         Assert.Equal(new DateTime(2024, 1, 1), program.AquisitionDate);
     }
+
+    [Fact]
+    public void SystemInfoKeepsItsDefaultsWithoutWmi()
+    {
+        var wmi = Settings.Default.WMIProperties;
+
+        wmi.UpdateDriverVersion();
+
+        Assert.Equal(new Version(0, 0, 0, 0), wmi.DriverVersion);
+    }
 }
