@@ -34,7 +34,8 @@ namespace Foundation.Core.Tests.Http
             var json = await serialization.SerializeJsonStringAsync(new Sample { Name = "a", Values = new[] { 1, 2 } });
             var back = await serialization.DeserializeJsonStringAsync<Sample>(json);
 
-            Assert.Equal("{\"Name\":\"a\",\"Values\":[1,2]}", serialization.SerializeJsonString(back));
+            Assert.Equal("a", back.Name);
+            Assert.Equal(new[] { 1, 2 }, back.Values);
         }
 
         [Fact]

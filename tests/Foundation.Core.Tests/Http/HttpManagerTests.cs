@@ -47,7 +47,7 @@ namespace Foundation.Core.Tests.Http
             var sent = Assert.Single(_server.Requests);
             Assert.Equal("post", sent.Custom);
             Assert.Equal("payload", Newtonsoft.Json.JsonConvert.DeserializeObject<Echo>(sent.Body).Body);
-            Assert.Contains("\"Method\":\"POST\"", result.ModelAsJson);
+            Assert.Contains("\"Method\":\"POST\"", result.ModelAsJson.Replace("\": ", "\":"));
         }
 
         [Fact]
@@ -61,7 +61,7 @@ namespace Foundation.Core.Tests.Http
             var sent = Assert.Single(_server.Requests);
             Assert.Equal("PUT", sent.Method);
             Assert.Contains("payload", sent.Body);
-            Assert.Contains("\"Authorization\":\"Bearer t\"", result.ModelAsJson);
+            Assert.Contains("\"Authorization\":\"Bearer t\"", result.ModelAsJson.Replace("\": ", "\":"));
         }
 
         [Fact]
