@@ -4,7 +4,7 @@ using System.Linq;
 using Foundation.Bootstrap;
 using Foundation.Configuration;
 using Foundation.Core.Execution;
-using Foundation.Core.Execution.ExtensibleContext;
+using static Foundation.Core.Execution.ExtensibleContext;
 using Foundation.Core.Execution.Notifications;
 using Foundation.Core.Utilities;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Foundation.Core
+namespace Foundation.Core.Internals.Exceptions
 {
     [Serializable]
     public sealed class UnknownSysIdException: FoundationException

@@ -1,6 +1,6 @@
 using System;
 using Foundation.Core.DataType;
-using Foundation.Core.Execution.ExtensibleContext;
+using static Foundation.Core.Execution.ExtensibleContext;
 using Foundation.Core.Storage;
 using Foundation.Core.Utilities;
 
@@ -16,9 +16,9 @@ namespace Foundation.Core.Execution
 
         #region Methods
 
-        public static ExtensibleContext.ExtensibleContext Start(Storer storage)
+        public static ExtensibleContext Start(Storer storage)
         {
-            var extensibleContext = new ExtensibleContext.ExtensibleContext();
+            var extensibleContext = new ExtensibleContext();
 
             _storage = storage;            
             _storage.Store(extensibleContext);
@@ -34,7 +34,7 @@ namespace Foundation.Core.Execution
 
         public static void Dispose()
         {
-            _storage.Release<ExtensibleContext.ExtensibleContext>();
+            _storage.Release<ExtensibleContext>();
             _storage = null;
         }
         
@@ -48,7 +48,7 @@ namespace Foundation.Core.Execution
         
         #region Attributes
 
-        public static ExtensibleContext.ExtensibleContext Current
+        public static ExtensibleContext Current
         {
             get
             {
@@ -56,7 +56,7 @@ namespace Foundation.Core.Execution
                 {
                     throw new InvalidOperationException("Não há contexto de sessão inicializado no momento.");
                 }
-                var extensibleContext = _storage.Retrieve<ExtensibleContext.ExtensibleContext>();
+                var extensibleContext = _storage.Retrieve<ExtensibleContext>();
                 if (extensibleContext == null)
                 {
                     throw new InvalidOperationException("Não há contexto de sessão inicializado no momento.");

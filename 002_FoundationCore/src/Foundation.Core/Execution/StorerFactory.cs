@@ -1,9 +1,9 @@
-using Foundation.Core.Execution.ExtensibleContext;
+using static Foundation.Core.Execution.ExtensibleContext;
 using Foundation.Core.Storage;
 
 namespace Foundation.Core.Execution
 {
-    internal class StorerFactory : IStorerFactory, IExtension<ExtensibleContext.ExtensibleContext>
+    internal class StorerFactory : IStorerFactory, IExtension<ExtensibleContext>
     {
         #region Properties
 
@@ -16,12 +16,12 @@ namespace Foundation.Core.Execution
         
         #region IExtension implementation
                 
-        public void Attach(ExtensibleContext.ExtensibleContext extension)
+        public void Attach(ExtensibleContext extension)
         {
             extension.Set<IStorerFactory>(this);
         }
 
-        public void Detach(ExtensibleContext.ExtensibleContext extension)
+        public void Detach(ExtensibleContext extension)
         {
             extension.Set<IStorerFactory>(null);
         }

@@ -1,5 +1,5 @@
 using System;
-using Foundation.Core.Execution.ExtensibleContext;
+using static Foundation.Core.Execution.ExtensibleContext;
 using Foundation.Core.Storage;
 
 namespace Foundation.Core.Execution
@@ -14,9 +14,9 @@ namespace Foundation.Core.Execution
 
         #region Methods
 
-        public static ExtensibleContext.ExtensibleContext Start(Storer storage)
+        public static ExtensibleContext Start(Storer storage)
         {
-            var extensibleContext = new ExtensibleContext.ExtensibleContext();
+            var extensibleContext = new ExtensibleContext();
 
             _storage = storage;
             _storage.Store(extensibleContext);
@@ -32,7 +32,7 @@ namespace Foundation.Core.Execution
 
         public static void Dispose()
         {
-            _storage.Release<ExtensibleContext.ExtensibleContext>();
+            _storage.Release<ExtensibleContext>();
             _storage = null;
         }        
 
@@ -46,7 +46,7 @@ namespace Foundation.Core.Execution
         
         #region Attributes
 
-        public static ExtensibleContext.ExtensibleContext Current
+        public static ExtensibleContext Current
         {
             get
             {
@@ -54,7 +54,7 @@ namespace Foundation.Core.Execution
                 {
                     throw new InvalidOperationException("Não há contexto de locação inicializado no momento.");
                 }
-                var extensibleContext = _storage.Retrieve<ExtensibleContext.ExtensibleContext>();
+                var extensibleContext = _storage.Retrieve<ExtensibleContext>();
                 if (extensibleContext == null)
                 {
                     throw new InvalidOperationException("Não há contexto de locação inicializado no momento.");

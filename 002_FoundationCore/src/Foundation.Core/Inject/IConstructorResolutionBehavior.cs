@@ -10,12 +10,13 @@ namespace Foundation.Core.Inject
     {
         #region IConstructorResolutionBehavior Implementation
 
-        public ConstructorInfo GetConstructor(Type serviceType, Type implementationType)
+        public ConstructorInfo TryGetConstructor(Type implementationType, out string errorMessage)
         {
             var constructors = implementationType.GetConstructors();
+            errorMessage = null;
             if (constructors.Length == 0)
             {
-                throw new ActivationException(string.Format("For the container to be able to create {0}, it should contain at least one public constructor.", implementationType));
+                errorMessage = string.Format("For the container to be able to create {0}, it should contain at least one public constructor.", implementationType);
             }            
             return constructors.OrderBy(x => x.GetParameters().Length).FirstOrDefault();            
         }

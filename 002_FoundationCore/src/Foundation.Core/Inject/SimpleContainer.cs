@@ -41,7 +41,9 @@ namespace Foundation.Core.Inject
                 foreach (var bind in module.Bindings)
                 {
                     var lifestyle = bind.Scope == InjectScope.Singleton ? Lifestyle.Singleton : Lifestyle.Transient;                    
-                    _container.Register(bind.BaseType, bind.ConcreteType, lifestyle);  
+                    if (bind.Constant != null) _container.RegisterInstance(bind.BaseType, bind.Constant);
+                    else if (bind.ConstructMethod != null) _container.Register(bind.BaseType, bind.ConstructMethod, lifestyle);
+                    else _container.Register(bind.BaseType, bind.ConcreteType, lifestyle);  
                 }                                                                          
             }
         }

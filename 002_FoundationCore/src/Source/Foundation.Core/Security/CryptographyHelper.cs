@@ -1,6 +1,8 @@
-using System.IO;
-using System.Security.Cryptography;
 using System.Text;
+using Org.BouncyCastle.Crypto.Engines;
+using Org.BouncyCastle.Crypto.Modes;
+using Org.BouncyCastle.Crypto.Paddings;
+using Org.BouncyCastle.Crypto.Parameters;
 
 namespace Foundation.Core.Security
 {
@@ -10,17 +12,14 @@ namespace Foundation.Core.Security
 
         private static readonly byte[] Vector = Encoding.UTF8.GetBytes("VETOR_INICIAL_PLACEHOLDER_32BYTE");
 
-        private static readonly ICryptoTransform EncryptorTransform;
-        private static readonly ICryptoTransform DecryptorTransform;
-        private static readonly UTF8Encoding UtfEncoder;
+        private static readonly UTF8Encoding UtfEncoder = new UTF8Encoding();
 
-        static CryptographyHelper()
+        // Rijndael with a 256-bit block (CBC, PKCS7), which .NET's RijndaelManaged no longer runs: BouncyCastle does.
+        private static byte[] Transform(bool encrypt, byte[] input)
         {
-            var provider = new RijndaelManaged { BlockSize = 256, KeySize = 256 };
-
-            EncryptorTransform = provider.CreateEncryptor(PrivateKey, Vector);
-            DecryptorTransform = provider.CreateDecryptor(PrivateKey, Vector);
-            UtfEncoder = new UTF8Encoding();
+            var cipher = new PaddedBufferedBlockCipher(new CbcBlockCipher(new RijndaelEngine(256)), new Pkcs7Padding());
+            cipher.Init(encrypt, new ParametersWithIV(new KeyParameter(PrivateKey), Vector));
+            return cipher.DoFinal(input);
         }
 
         /// <summary>
@@ -54,22 +53,7 @@ namespace Foundation.Core.Security
 
             var buffer = UtfEncoder.GetBytes(textValue);
 
-            var memoryStream = new MemoryStream();
-            var cryptoStream = new CryptoStream(memoryStream, EncryptorTransform, CryptoStreamMode.Write);
-
-            cryptoStream.Write(buffer, 0, buffer.Length);
-            cryptoStream.FlushFinalBlock();
-
-            memoryStream.Position = 0;
-
-            var encrypted = new byte[memoryStream.Length];
-
-            memoryStream.Read(encrypted, 0, encrypted.Length);
-
-            cryptoStream.Close();
-            memoryStream.Close();
-
-            return encrypted;
+            return Transform(true, buffer);
         }
 
         /// <summary>
@@ -83,17 +67,7 @@ namespace Foundation.Core.Security
                 throw new System.ArgumentNullException("encryptedValue");
             }
 
-            var memoryStream = new MemoryStream();
-            var cryptoStream = new CryptoStream(memoryStream, DecryptorTransform, CryptoStreamMode.Write);
-
-            cryptoStream.Write(encryptedValue, 0, encryptedValue.Length);
-            cryptoStream.FlushFinalBlock();
-
-            memoryStream.Position = 0;
-            var decryptedBytes = new System.Byte[memoryStream.Length];
-
-            memoryStream.Read(decryptedBytes, 0, decryptedBytes.Length);
-            memoryStream.Close();
+            var decryptedBytes = Transform(false, encryptedValue);
 
             return UtfEncoder.GetString(decryptedBytes);
         }
