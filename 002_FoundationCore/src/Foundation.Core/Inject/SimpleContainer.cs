@@ -31,6 +31,7 @@ namespace Foundation.Core.Inject
             _container = new Container();
 
             _container.Options.ConstructorResolutionBehavior = new LeastParametersConstructorResolutionBehavior();
+            _container.Options.EnableAutoVerification = false; // resolve as before SimpleInjector 5: no diagnostics on first resolve
             
             foreach (var module in _modules)
             {                

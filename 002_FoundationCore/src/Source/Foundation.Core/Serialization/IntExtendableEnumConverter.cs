@@ -20,9 +20,10 @@ namespace Foundation.Core.Serialization
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            var obj = JObject.Load(reader);
-            JToken type;
-            obj.TryGetValue("Value", out type);
+            // WriteJson writes the plain value; an object holding "Value" is read too.
+            var token = JToken.Load(reader);
+            JToken type = token.Type == JTokenType.Integer ? token : null;
+            (token as JObject)?.TryGetValue("Value", out type);
 
             if (type != null)
             {
