@@ -92,7 +92,9 @@ namespace Foundation.Core.Tests.Framework
         [Fact]
         public void StorersKeepValuesUntilReleased()
         {
+#pragma warning disable CS0618 // ThreadLocalStorer is obsolete, and TaskFactory still uses it
             foreach (var storer in new Storer[] { new ThreadStorer("t"), new ThreadLocalStorer(), new DomainStorer() })
+#pragma warning restore CS0618
             {
                 storer.Store(new Value { Number = 7 });
                 Assert.Equal(7, storer.Retrieve<Value>().Number);

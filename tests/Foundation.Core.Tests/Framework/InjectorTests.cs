@@ -32,7 +32,7 @@ namespace Foundation.Core.Tests.Framework
                 Bind<IClock>().ToConstant(Constant);
                 Bind<IGreeter>().ToClass<Greeter>().Scoped(InjectScope.Singleton);
                 Bind<Clock>().ToMethod(() => new Clock());
-                Bind<IConsumer>().ToClass<Consumer>();
+                new TypedBindingWrapper<IConsumer>(Bind<IConsumer>()).ToClass<Consumer>();
                 Bind<System.IDisposable>().ToClass<Clock>();
                 Bind(typeof(IRepository<>)).ToClass(typeof(Repository<>));
             }
