@@ -1,6 +1,7 @@
 namespace Foundation.Core.Tests.Parsers
 {
     using System;
+    using Foundation.Core.Internals.Exceptions;
     using System.Reflection;
     using Autofac;
     using Foundation.Core.BusinessLayer.Configuration;

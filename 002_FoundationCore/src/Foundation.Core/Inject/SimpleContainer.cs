@@ -31,6 +31,7 @@ namespace Foundation.Core.Inject
             _container = new Container();
 
             _container.Options.ConstructorResolutionBehavior = new LeastParametersConstructorResolutionBehavior();
+            _container.Options.EnableAutoVerification = false; // resolve as before SimpleInjector 5: no diagnostics on first resolve
             
             foreach (var module in _modules)
             {                
@@ -41,7 +42,9 @@ namespace Foundation.Core.Inject
                 foreach (var bind in module.Bindings)
                 {
                     var lifestyle = bind.Scope == InjectScope.Singleton ? Lifestyle.Singleton : Lifestyle.Transient;                    
-                    _container.Register(bind.BaseType, bind.ConcreteType, lifestyle);  
+                    if (bind.Constant != null) _container.RegisterInstance(bind.BaseType, bind.Constant);
+                    else if (bind.ConstructMethod != null) _container.Register(bind.BaseType, bind.ConstructMethod, lifestyle);
+                    else _container.Register(bind.BaseType, bind.ConcreteType, lifestyle);  
                 }                                                                          
             }
         }

@@ -1,5 +1,6 @@
 using Foundation.Core.BusinessLayer.DataStructures.Configuration;
 using Foundation.Core.Contracts;
+using Foundation.Core.Internals.Exceptions;
 using Foundation.Core.Models;
 
 namespace Foundation.Core.Internals.Parser
