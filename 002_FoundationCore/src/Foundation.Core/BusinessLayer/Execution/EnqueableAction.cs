@@ -243,5 +243,10 @@ namespace Foundation.Core.BusinessLayer.Execution
             _enqueableActionBodyWithResult = methodWithResult;
             return this;
         }
+
+        public EnqueableActionWithResultBuilder<TReturned> WithBodyWithResult(System.Func<TReturned> methodWithResult)
+        {
+            return WithBodyWithResult(new EnqueableActionBodyWithResult<TReturned>(methodWithResult));
+        }
     }
 }

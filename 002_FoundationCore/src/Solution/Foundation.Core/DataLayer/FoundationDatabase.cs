@@ -136,6 +136,7 @@ namespace Foundation.Core.DataLayer
                     else if (!defaultRecord)
                     {
                         // update the record
+                        record.Id = _dababaseConnection.Table<Program>().First(v => v.ProgramID == record.ProgramID).Id;
                         retValue = _dababaseConnection.Update(record);
                     }
 
@@ -155,7 +156,7 @@ namespace Foundation.Core.DataLayer
                 .WithKey(ServiceThreadId.Database.ToString())
                 .WithBodyWithResult(() =>
                 {
-                    return _dababaseConnection.Delete<Program>(new Program { Id = id });
+                    return _dababaseConnection.Delete<Program>(id);
                 }).Build();
             return _actionExecutionManager.EnqueueWithResultAsync<int>(task).Result;
         }
@@ -211,6 +212,7 @@ namespace Foundation.Core.DataLayer
                         else
                         {
                             //if there is an item, update the single row
+                            configFile.Id = _dababaseConnection.Table<ConfigFile>().First().Id;
                             return _dababaseConnection.Update(configFile);
                         }
                     }

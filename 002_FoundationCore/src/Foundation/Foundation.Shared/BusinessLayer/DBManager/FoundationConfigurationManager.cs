@@ -170,7 +170,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.IsBinuaralPairing = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -205,7 +205,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.IsHiInRfState = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -238,7 +238,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.IsFitBitZoneEnabled = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -263,7 +263,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.IsAadEnabled = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -288,7 +288,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.LowBatteryInterval = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -313,7 +313,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.PowerOnDelay = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -357,7 +357,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.IsReceiverMuted = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -382,7 +382,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.IsMicMuted = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -407,7 +407,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.CurrentProgram = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {
@@ -442,7 +442,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 if (_configuration.AppMode == EnumAppMode.DemoMode)
                 {
                     _configurationDemo.AcousticGain = value;
-                    _foundationConfigurationDemoRepository.SaveConfiguration(_configuration, false);
+                    _foundationConfigurationDemoRepository.SaveConfiguration(_configurationDemo, false);
                 }
                 else
                 {

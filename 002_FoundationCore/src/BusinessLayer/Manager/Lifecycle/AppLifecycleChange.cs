@@ -1,0 +1,9 @@
+namespace Foundation.Core.BusinessLayer.Manager.Lifecycle
+{
+    public enum AppLifecycleChange
+    {
+        Start,
+        Sleep,
+        Resume
+    }
+}
