@@ -4,7 +4,6 @@ using Foundation.Core.BusinessLayer.PnlMapping;
 using Foundation.Core.DataAccessLayer;
 using Foundation.Core.DataLayer;
 using SQLite;
-using Xunit;
 
 namespace Foundation.Core.Tests.Persistence
 {
@@ -37,15 +36,6 @@ namespace Foundation.Core.Tests.Persistence
         public ProgramManager NewProgramManager(IFoundationConfigurationManager configuration) =>
             new ProgramManager(configuration, new ProgramRepository(Database),
                 new ProgramDemoRepository(new ProgramNameToPnlTranslator(configuration)));
-
-        public static void Eventually(Func<bool> condition)
-        {
-            for (var i = 0; i < 200 && !condition(); i++)
-            {
-                Thread.Sleep(25);
-            }
-            Assert.True(condition());
-        }
 
         public void Dispose()
         {

@@ -24,10 +24,7 @@ namespace Foundation.Core.BusinessLayer.Execution
 
         public void EnqueueAsync(IEnqueableAction enqueableAction)
         {
-            var cancelToken = new CancellationTokenSource();
-            cancelToken.CancelAfter(TimeSpan.FromSeconds(60));
-
-            Task.Run(() => Enqueue(enqueableAction), cancelToken.Token);
+            Enqueue(enqueableAction);
         }
 
         public void Enqueue(IEnqueableAction enqueableCommand)
