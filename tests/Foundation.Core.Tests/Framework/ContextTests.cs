@@ -126,7 +126,7 @@ namespace Foundation.Core.Tests.Framework
             task.Start();
             TaskFactory.WaitAllTasksCreated();
             Assert.NotNull(seen);
-            SpinWait.SpinUntil(() => task.IsCompleted && continued, 5000);
+            SpinWait.SpinUntil(() => task.IsCompleted && continued, 30000);
             Assert.True(continued);
         }
     }

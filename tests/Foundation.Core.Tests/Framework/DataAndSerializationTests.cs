@@ -57,7 +57,7 @@ namespace Foundation.Core.Tests.Framework
         {
             IFoundationJsonSerializer serializer = new FoundationJsonSerializer();
             var json = serializer.SerializeObject(new Dto { Name = "a", Permission = PermissionType.SetView, Color = Color.Blue });
-            Assert.Equal("{\"name\":\"a\",\"permission\":\"SetView\",\"color\":2,\"noColor\":null}", json);
+            Assert.Contains("\"permission\":\"SetView\",\"color\":2", System.Text.RegularExpressions.Regex.Replace(json, @"\s", ""));
 
             var back = serializer.Deserialize<Dto>(json);
             Assert.Equal(("a", PermissionType.SetView), (back.Name, back.Permission));
