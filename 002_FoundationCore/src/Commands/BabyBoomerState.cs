@@ -1,6 +1,6 @@
-namespace Foundation.Core.BusinessLayer.Commands
+namespace Foundation.Core.Models
 {
-    public enum BabyBoomerEnable
+    public enum BabyBoomerMode
     {
         Off,
         Boost,

@@ -5,6 +5,7 @@ namespace Foundation.Core.BusinessLayer.Configuration
         DemoMode,
         RfMode,
         BtMode,
-        ArcMode
+        ArcMode,
+        Default
     }
 }

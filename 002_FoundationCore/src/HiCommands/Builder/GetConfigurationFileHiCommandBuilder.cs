@@ -6,7 +6,7 @@ namespace Foundation.Core.BusinessLayer.HiCommands.Builder
 {
     public class GetConfigurationFileHiCommandBuilder
     {
-        private Configuration _configFileDto;
+        private DataStructures.Configuration.Configuration _configFileDto;
         
         private IBasicHearingAid _firstHearingAid;
 
@@ -14,7 +14,7 @@ namespace Foundation.Core.BusinessLayer.HiCommands.Builder
 
         public GetConfigurationFileHiCommand Build()
         {
-            Configuration configurationFileDto = this._configFileDto ?? new Configuration();
+            DataStructures.Configuration.Configuration configurationFileDto = this._configFileDto ?? new DataStructures.Configuration.Configuration();
                 
             return new GetConfigurationFileHiCommand(this._firstHearingAid, this._secondHearingAid, configurationFileDto);
         }
@@ -33,7 +33,7 @@ namespace Foundation.Core.BusinessLayer.HiCommands.Builder
             return this;
         }
         
-        public GetConfigurationFileHiCommandBuilder WithConfigFileDto(Configuration configFile)
+        public GetConfigurationFileHiCommandBuilder WithConfigFileDto(DataStructures.Configuration.Configuration configFile)
         {
             this._configFileDto = configFile;
             return this;

@@ -5,11 +5,11 @@ namespace Foundation.Core.BusinessLayer.HiCommands.HiCommandImplementations
 {
     public class GetProgramSpecificInformationHiCommand : HiCommandBase
     {
-        public GetProgramSpecificInformationHiCommand(IBasicHearingAid first, IBasicHearingAid second, Configuration configFileDto) : base(first, second)
+        public GetProgramSpecificInformationHiCommand(IBasicHearingAid first, IBasicHearingAid second, DataStructures.Configuration.Configuration configFileDto) : base(first, second)
         {
             ConfigFileDto = configFileDto;
         }
 
-        public Configuration ConfigFileDto { get; set; }
+        public DataStructures.Configuration.Configuration ConfigFileDto { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace Foundation.Core.BusinessLayer.HiCommands.Builder
 {
 	public class GetProgramSpecificInformationHiCommandBuilder
 	{
-	    private Configuration _configFile;
+	    private DataStructures.Configuration.Configuration _configFile;
 	    private IBasicHearingAid _firstHearingAid;
 	    private IBasicHearingAid _secondHearingAid;
 
@@ -49,7 +49,7 @@ namespace Foundation.Core.BusinessLayer.HiCommands.Builder
         /// </summary>
         /// <param name="configFile">ConfigFileDto</param>
         /// <returns>The builder itself</returns>
-        public GetProgramSpecificInformationHiCommandBuilder WithConfigFileDto(Configuration configFile)
+        public GetProgramSpecificInformationHiCommandBuilder WithConfigFileDto(DataStructures.Configuration.Configuration configFile)
 	    {
 	        _configFile = configFile;
 	        return this;

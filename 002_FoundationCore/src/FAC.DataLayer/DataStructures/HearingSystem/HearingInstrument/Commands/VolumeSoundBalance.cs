@@ -6,6 +6,7 @@ namespace Foundation.Core.BusinessLayer
     public enum SoundIndicator : byte
     {
         Beep = 0,
-        NoBeep = 1
+        NoBeep = 1,
+        VolumeUpDownMinMax = 2
     }
 }
