@@ -13,6 +13,7 @@ using HiConfiguration = Foundation.Core.BusinessLayer.DataStructures.Configurati
 
 namespace Foundation.Core.Tests.HiCommands
 {
+    [Collection("Log")] // the pipeline logs through the static Log
     public class HiCommandJobTests
     {
         [Fact]
