@@ -16,6 +16,13 @@ namespace Foundation.Core.BusinessLayer.Bootstrapper
         void RegisterFoundationClasses(ILocator locator);
 
         /// <summary>
+        /// Registers all classes that implement the FAC interface classes with the given <see cref="IBasicServiceCollection"/>
+        /// </summary>
+        /// <param name="serviceCollection">The service collection of the locator</param>
+        /// <param name="locator">An instance of an <see cref="IBasicLocator"/></param>
+        void RegisterFoundationClasses(IBasicServiceCollection serviceCollection, IBasicLocator locator);
+
+        /// <summary>
         /// Initializes the foundation layer with the given configuration
         /// </summary>
         /// <param name="configuration">The bootstrapper configuration</param>

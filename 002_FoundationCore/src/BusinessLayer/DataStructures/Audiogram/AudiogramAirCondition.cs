@@ -2,7 +2,6 @@ namespace Foundation.Core.BusinessLayer.DataStructures.Audiogram
 {
     using System.Collections.Generic;
     using System.Linq;
-    using Foundation.Core.BusinessLayer.DataStructures.AudiogramSubDataStructure.AudiometricTest;
 
     /// <summary>
     ///     Contains the air conditioning values for the entire audiogram.

@@ -10,7 +10,7 @@ namespace Foundation.Core.BusinessLayer.Utilities
         /// </summary>
         public int ConvertFromSignedDecimalToUnsignedTwosComplement(int value, int numberOfBits)
         {
-            return value & ((1 << numberOfBits) - 1);
+            return ComplementsCalculator.GetZerosComplementValue(value, numberOfBits);
         }
     }
 }
