@@ -3,11 +3,11 @@
 // servers (StoreRoutes.cs) and the radio directory, update and remote-config servers (DataRoutes.cs, from ApiServerData.json).
 using System.Collections.Specialized;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Web;
+using Foundation.Simulators.VersionCheck;
 
 namespace Foundation.Simulators.ApiServer;
 
@@ -32,17 +32,18 @@ public sealed class ApiServer : IDisposable
 {
     internal static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
 
-    private readonly HttpListener _listener = new();
+    private readonly LoopbackHttpServer _server;
     private readonly Func<ApiRequest, ApiReply>[] _routes;
 
     public ApiServer()
     {
-        var port = FreePort();
-        BaseUrl = $"http://127.0.0.1:{port}";
         _routes = [Account.Handle, Store.Handle, Data.Handle];
-        _listener.Prefixes.Add(BaseUrl + "/");
-        _listener.Start();
-        _ = Task.Run(ServeAsync);
+        _server = new LoopbackHttpServer(context =>
+        {
+            Answer(context);
+            return Task.CompletedTask;
+        });
+        BaseUrl = _server.BaseUrl.TrimEnd('/');
     }
 
     public string BaseUrl { get; }
@@ -52,36 +53,6 @@ public sealed class ApiServer : IDisposable
     public StoreRoutes Store { get; } = new();
 
     public DataRoutes Data { get; } = new();
-
-    private static int FreePort()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        return port;
-    }
-
-    private async Task ServeAsync()
-    {
-        while (_listener.IsListening)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = await _listener.GetContextAsync();
-            }
-            catch (Exception) when (!_listener.IsListening)
-            {
-                return;
-            }
-            catch (HttpListenerException)
-            {
-                return;
-            }
-            _ = Task.Run(() => Answer(context));
-        }
-    }
 
     private void Answer(HttpListenerContext context)
     {
@@ -109,9 +80,5 @@ public sealed class ApiServer : IDisposable
         context.Response.Close();
     }
 
-    public void Dispose()
-    {
-        _listener.Stop();
-        _listener.Close();
-    }
+    public void Dispose() => _server.Dispose();
 }

@@ -1,5 +1,5 @@
 // Stand-in for a web host: a small HttpListener on a free 127.0.0.1 port that hands each request to a handler.
-// The loopback servers (the version-check server) run on it; tests start and stop it.
+// The loopback servers (the version-check server and the API server) run on it; tests start and stop it.
 using System.Net;
 using System.Net.Sockets;
 
