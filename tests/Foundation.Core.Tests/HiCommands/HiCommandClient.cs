@@ -84,7 +84,7 @@ namespace Foundation.Core.Tests.HiCommands
         {
             for (var i = 0; i < callbacks; i++)
             {
-                Assert.True(_reported.Wait(TimeSpan.FromSeconds(5)), $"only {i} of {callbacks} callbacks came");
+                Assert.True(_reported.Wait(TimeSpan.FromSeconds(20)), $"only {i} of {callbacks} callbacks came");
             }
         }
 

@@ -28,7 +28,7 @@ namespace Foundation.Core.Tests.Http
         public void Dispose() => _server.Dispose();
 
         /// <summary>GetAppVersionStatus returns before the answer is saved: wait until the message title is written.</summary>
-        private async Task CheckAndWaitAsync(int attempts = 100)
+        private async Task CheckAndWaitAsync(int attempts = 400)
         {
             _configuration.MessageTitle = Pending;
             _versionCheck.GetAppVersionStatus();

@@ -35,7 +35,7 @@ namespace Foundation.Core.Tests.Utilities
         [Fact]
         public async Task LateLatchWaitHonoursCancellation()
         {
-            using var pacer = new HighResFramePacer(targetFps: 1);
+            using var pacer = new HighResFramePacer(targetFps: 0.05);
             pacer.BeginLateLatchFrame();
             using var cts = new CancellationTokenSource(20);
 
