@@ -92,6 +92,21 @@ namespace Foundation.Core.Tests.Http
         }
 
         [Fact]
+        public async Task HeadersOfTheSameKeyReplaceTheirValue()
+        {
+            var token = new AuthenticationToken("one");
+            var get = new GetModelArgs<Echo> { Url = new Uri(_server.Url()), AuthenticationToken = token };
+            await _http.GetModelAsync(new GetModelArgs<Echo> { Url = get.Url, AuthenticationToken = token, Headers = Custom("r1") });
+            await _http.GetModelAsync(new GetModelArgs<Echo> { Url = get.Url, AuthenticationToken = token, Headers = Custom("r2") });
+
+            _http.AddToHeader(new ChangeHeaderArgs("X-Custom", "v1"));
+            Assert.Equal(ChangeHeaderResult.Success, _http.AddToHeader(new ChangeHeaderArgs("X-Custom", "v3")));
+            await _http.GetModelAsync(get);
+
+            Assert.Equal(["r1", "r2", "v3"], _server.Requests.Select(request => request.Custom));
+        }
+
+        [Fact]
         public async Task OfflineRequestsFailTheirPreconditionWithoutCallingTheServer()
         {
             _connectivity.Online = false;

@@ -201,6 +201,7 @@ namespace Foundation.Core
 			{
 				JObject jObj = new JObject(JObject.FromObject(this).Properties().OrderBy(J => J.Name).Cast<object>().ToArray());
 
+				Directory.CreateDirectory(ServiceProvider.SettingsDir);
 				File.WriteAllText(GetPath(), jObj.ToString());
 		
 				return true;

@@ -116,6 +116,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             {
                 foreach (var header in args.Headers)
                 {
+                    httpClient.DefaultRequestHeaders.Remove(header.Key);
                     httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                 }
             }
@@ -203,6 +204,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             {
                 foreach (var header in args.Headers)
                 {
+                    httpClient.DefaultRequestHeaders.Remove(header.Key);
                     httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                 }
             }
@@ -291,6 +293,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             {
                 foreach (var header in args.Headers)
                 {
+                    httpClient.DefaultRequestHeaders.Remove(header.Key);
                     httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                 }
             }
@@ -350,6 +353,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             {
                 foreach (var header in args.Headers)
                 {
+                    httpClient.DefaultRequestHeaders.Remove(header.Key);
                     httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
                 }
             }
@@ -415,6 +419,7 @@ namespace Foundation.Core.BusinessLayer.HttpManager
         {
             try
             {
+                _httpClient.DefaultRequestHeaders.Remove(args.Key);
                 _httpClient.DefaultRequestHeaders.Add(args.Key, args.Value);
                 return ChangeHeaderResult.Success;
             }
