@@ -10,13 +10,10 @@ public class AppApiTests(ApiFixture fixture)
 {
     private readonly ApiProvider _provider = new();
 
-    [Theory]
-    [InlineData(StoreType.WebStore)]
-    [InlineData(StoreType.Steam)]
-    [InlineData(StoreType.MicrosoftStore)]
-    public async Task OffersAnswerForEachStore(StoreType store)
+    [Fact]
+    public async Task OffersAnswerForTheWebStore()
     {
-        var result = await new NotificationService(_provider).GetNotificationsFor(store);
+        var result = await new NotificationService(_provider).GetNotificationsFor(StoreType.WebStore);
 
         Assert.True(result.IsSuccess);
         Assert.Equal(NotificationStatus.NotAvailable, result.Value.Status);

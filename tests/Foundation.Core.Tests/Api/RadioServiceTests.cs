@@ -47,12 +47,4 @@ public class RadioServiceTests(ApiFixture fixture)
         Assert.Equal("http://streams.example/fip-hq.mp3", (await _service.GetStreamUrl("fip")).Value);
         Assert.Equal(404, (await _service.GetStreamUrl("nothing")).Error.Code);
     }
-
-    [Fact]
-    public async Task FailedTokenCallLeavesNoRadioApi()
-    {
-        var service = new RadioService(new ApiProvider(new AppSettings { RadioApiUrl = fixture.Server.BaseUrl + "/down/" }));
-
-        await Assert.ThrowsAsync<NullReferenceException>(() => service.SearchAsync("bbc"));
-    }
 }

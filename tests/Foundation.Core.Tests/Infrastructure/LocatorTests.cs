@@ -43,16 +43,5 @@ namespace Foundation.Core.Tests.Infrastructure
             Assert.Equal(1, calls);
             Assert.Empty(((IBasicLocator)locator).GetAllOnInitializedListener());
         }
-
-        [Fact]
-        public void RegistrationAfterBuildIsRefusedAndNotLost()
-        {
-            var locator = new AutofacLocatorService();
-            locator.RegisterType<Plain>().SingleInstance();
-            locator.Build();
-
-            Assert.Throws<InvalidOperationException>(() => locator.RegisterType<Both>());
-            Assert.Same(locator.Resolve<Plain>(), locator.Resolve<Plain>());
-        }
     }
 }

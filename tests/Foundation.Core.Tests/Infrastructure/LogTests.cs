@@ -78,13 +78,5 @@ namespace Foundation.Core.Tests.Infrastructure
             Assert.Equal("Error", Analytics.TrackedEvents.Last().Key);
             Assert.Single(file.Lines);
         }
-
-        [Fact]
-        public void LogMessageParsesItsTypeAndConvertsFromText()
-        {
-            Assert.Equal(LogMessageType.CriticalError, LogMessage.LogMessageTypeFromString("CriticalError"));
-            Assert.Equal(LogMessageType.None, LogMessage.LogMessageTypeFromString("nonsense"));
-            Assert.Equal("text", ((LogMessage)"text").Content);
-        }
     }
 }

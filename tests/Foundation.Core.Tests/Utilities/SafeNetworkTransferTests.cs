@@ -1,8 +1,8 @@
 using System.Collections.Concurrent;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using Foundation.Core;
+using Foundation.Simulators.VersionCheck;
 using Xunit;
 
 namespace Foundation.Core.Tests.Utilities
@@ -86,65 +86,46 @@ namespace Foundation.Core.Tests.Utilities
         /// <summary>Serves one byte array over plain HTTP on 127.0.0.1, honouring open-ended Range requests.</summary>
         private sealed class LoopbackFileServer : IDisposable
         {
-            private readonly HttpListener _listener = new();
+            private readonly LoopbackHttpServer _server;
             private readonly byte[] _body;
             private int _requests;
 
             public LoopbackFileServer(byte[] body)
             {
                 _body = body;
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Url = new Uri($"http://127.0.0.1:{port}/file.bin");
-                _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-                _listener.Start();
-                _ = Task.Run(ServeAsync);
+                _server = new LoopbackHttpServer(ServeAsync);
+                Url = new Uri(_server.BaseUrl + "file.bin");
             }
 
             public Uri Url { get; }
             public ConcurrentQueue<string> Ranges { get; } = new();
             public int Requests => Volatile.Read(ref _requests);
 
-            private async Task ServeAsync()
+            private async Task ServeAsync(HttpListenerContext context)
             {
-                while (true)
+                Interlocked.Increment(ref _requests);
+                var response = context.Response;
+                if (context.Request.Url.AbsolutePath != Url.AbsolutePath)
                 {
-                    HttpListenerContext context;
-                    try { context = await _listener.GetContextAsync(); }
-                    catch { return; }
-
-                    Interlocked.Increment(ref _requests);
-                    var response = context.Response;
-                    if (context.Request.Url.AbsolutePath != Url.AbsolutePath)
-                    {
-                        response.StatusCode = 404;
-                        response.Close();
-                        continue;
-                    }
-
-                    long start = 0;
-                    var range = context.Request.Headers["Range"];
-                    if (range != null)
-                    {
-                        Ranges.Enqueue(range);
-                        start = long.Parse(range["bytes=".Length..].TrimEnd('-'));
-                        response.StatusCode = 206;
-                        response.AddHeader("Content-Range", $"bytes {start}-{_body.Length - 1}/{_body.Length}");
-                    }
-
-                    response.ContentLength64 = _body.Length - start;
-                    try { await response.OutputStream.WriteAsync(_body.AsMemory((int)start)); response.Close(); }
-                    catch { }
+                    response.StatusCode = 404;
+                    return;
                 }
+
+                long start = 0;
+                var range = context.Request.Headers["Range"];
+                if (range != null)
+                {
+                    Ranges.Enqueue(range);
+                    start = long.Parse(range["bytes=".Length..].TrimEnd('-'));
+                    response.StatusCode = 206;
+                    response.AddHeader("Content-Range", $"bytes {start}-{_body.Length - 1}/{_body.Length}");
+                }
+
+                response.ContentLength64 = _body.Length - start;
+                await response.OutputStream.WriteAsync(_body.AsMemory((int)start));
             }
 
-            public void Dispose()
-            {
-                _listener.Stop();
-                _listener.Close();
-            }
+            public void Dispose() => _server.Dispose();
         }
     }
 }

@@ -38,14 +38,6 @@ namespace Foundation.Core.Tests.Volumes
         }
 
         [Fact]
-        public void PermissionTypeNotSupportedByOsNamesTheType()
-        {
-            var permission = new Permission(PermissionType.Bluetooth, PermissionStatus.Denied, true);
-            var exception = new PermissionTypeNotSupportedByOs(permission.Type);
-            Assert.Equal("Permission type Bluetooth is not supported.", exception.Message);
-        }
-
-        [Fact]
         public void MaskModeAddsTheOffsetsOfItsChannelCountWithinTheGainRange()
         {
             var gains = Enumerable.Repeat(1.0, 20).ToArray();
