@@ -47,4 +47,20 @@ public class RadioServiceTests(ApiFixture fixture)
         Assert.Equal("http://streams.example/fip-hq.mp3", (await _service.GetStreamUrl("fip")).Value);
         Assert.Equal(404, (await _service.GetStreamUrl("nothing")).Error.Code);
     }
+
+    [Fact]
+    public async Task AFailedTokenCallGivesFailedResults()
+    {
+        var refused = new RadioService(new ApiProvider(new AppSettings { RadioApiUrl = fixture.Server.BaseUrl + "/down/" }));
+        string closedUrl;
+        using (var closed = new Foundation.Simulators.VersionCheck.LoopbackHttpServer(_ => Task.CompletedTask))
+        {
+            closedUrl = closed.BaseUrl;
+        }
+
+        var unreachable = new RadioService(new ApiProvider(new AppSettings { RadioApiUrl = closedUrl }));
+
+        Assert.Equal(404, (await refused.SearchAsync("bbc")).Error.Code);
+        Assert.Equal(0, (await unreachable.GetStreamUrl("fip")).Error.Code);
+    }
 }

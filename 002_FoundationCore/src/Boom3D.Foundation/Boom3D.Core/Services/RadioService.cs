@@ -11,6 +11,9 @@ namespace Foundation.Core.Services
 		private IRadioAuthApi _radioAuthApi;
 		private readonly IApiProvider _apiProvider;
 		private IRadioApi _radioApi;
+		private int _tokenStatusCode;
+		private string _tokenReasonPhrase;
+		private Exception _tokenError;
 
 		public RadioService(IApiProvider apiProvider)
 		{
@@ -36,6 +39,12 @@ namespace Foundation.Core.Services
 			{
 				_radioApi = _apiProvider.GetRadioApi(token?.Content?.AccessToken);
 			}
+			else
+			{
+				_tokenStatusCode = (int)token.Error.StatusCode;
+				_tokenReasonPhrase = token.ReasonPhrase;
+				_tokenError = token.Error;
+			}
 		}
 
 		public async Task<Result<CommonResponse>> SearchAsync(string query, int pageNo = 0)
@@ -45,6 +54,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.SearchAsync(query, pageNo);
 			if(response.IsSuccessStatusCode)
 			{
@@ -62,6 +72,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchPopularAsync(pageNo);
 			if(response.IsSuccessStatusCode)
 			{
@@ -79,6 +90,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<string>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchStreamAsync(permalink);
 			if (response.IsSuccessStatusCode)
 			{
@@ -97,6 +109,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchLocalAsync(countryCode, pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -115,6 +128,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<RadiolineResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchCountriesAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -133,6 +147,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<RadiolineResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchMoodsAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -151,6 +166,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<RadiolineResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchMusicGenreAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -169,6 +185,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<RadiolineResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchTopicsAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -187,6 +204,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchShowsOnAirAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -205,6 +223,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchSpecialSelectionAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -223,6 +242,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchSpotlightAsync(pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -241,6 +261,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchStationsAsync(permalink, pageNo);
 			if (response.IsSuccessStatusCode)
 			{
@@ -259,6 +280,7 @@ namespace Foundation.Core.Services
 				await GetToken();
 			}
 
+			if (_radioApi is null) return Result<CommonResponse>.Failure(_tokenStatusCode, _tokenReasonPhrase, _tokenError);
 			var response = await _radioApi.FetchTagsRadioAsync(tag, pageNo);
 			if (response.IsSuccessStatusCode)
 			{
