@@ -42,7 +42,7 @@ namespace Foundation.Core.BusinessLayer.CommandProcessor
                 {
                     _commandQueue.AddFirst(command);
 
-                    if (_commandProcessorTask == null || _commandProcessorTask.IsCompleted)
+                    if (_commandProcessorTask == null)
                     {
                         try
                         {
@@ -91,6 +91,9 @@ namespace Foundation.Core.BusinessLayer.CommandProcessor
                         callback.Value.CommandProcessed(CommandProcessingStatus.CommandQueueEmpty, result);
                     }
                 }
+
+                if (result == null)
+                    _commandProcessorTask = null;
             }
             return result;
         }
@@ -133,7 +136,7 @@ namespace Foundation.Core.BusinessLayer.CommandProcessor
                 }
                 try
                 {
-                    _commandProcessorTask.Wait(gapBetweenCommandsInMs);
+                    await Task.Delay(gapBetweenCommandsInMs);
                 }
                 catch (Exception exception)
                 {
