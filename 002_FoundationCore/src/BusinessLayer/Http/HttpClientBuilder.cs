@@ -27,7 +27,8 @@ namespace Foundation.Core.BusinessLayer.Http
             var httpClient = new HttpClient();
             var httpRequestHeaders = httpClient.DefaultRequestHeaders;
 
-            httpRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(_contentType));
+            if (!string.IsNullOrEmpty(_contentType))
+                httpRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(_contentType));
             
             if (!string.IsNullOrEmpty(_authToken))
             {

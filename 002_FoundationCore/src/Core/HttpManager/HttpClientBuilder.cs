@@ -50,7 +50,8 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             var httpClient = _httpMessageHandler == null ? new HttpClient() : new HttpClient(_httpMessageHandler);
 
             var requestHeaders = httpClient.DefaultRequestHeaders;
-            requestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(_contentType));
+            if (!string.IsNullOrEmpty(_contentType))
+                requestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue(_contentType));
 
             if (!string.IsNullOrEmpty(_authToken))
             {
