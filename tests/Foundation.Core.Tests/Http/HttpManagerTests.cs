@@ -98,12 +98,14 @@ namespace Foundation.Core.Tests.Http
             var get = new GetModelArgs<Echo> { Url = new Uri(_server.Url()), AuthenticationToken = token };
             await _http.GetModelAsync(new GetModelArgs<Echo> { Url = get.Url, AuthenticationToken = token, Headers = Custom("r1") });
             await _http.GetModelAsync(new GetModelArgs<Echo> { Url = get.Url, AuthenticationToken = token, Headers = Custom("r2") });
+            await _http.PostModelAsync(new PostModelArgs<Echo> { Url = get.Url, AuthenticationToken = token, Model = Model, Headers = Custom("p") });
+            await _http.GetModelAsync(get);
 
             _http.AddToHeader(new ChangeHeaderArgs("X-Custom", "v1"));
             Assert.Equal(ChangeHeaderResult.Success, _http.AddToHeader(new ChangeHeaderArgs("X-Custom", "v3")));
             await _http.GetModelAsync(get);
 
-            Assert.Equal(["r1", "r2", "v3"], _server.Requests.Select(request => request.Custom));
+            Assert.Equal(["r1", "r2", "p", null, "v3"], _server.Requests.Select(request => request.Custom));
         }
 
         [Fact]

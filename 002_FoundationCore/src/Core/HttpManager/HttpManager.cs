@@ -112,19 +112,19 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             }
 
             var httpClient = GetHttpClient(args.AuthenticationToken, args.ContentType);
+            var httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, args.Url.AbsoluteUri);
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Remove(header.Key);
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    httpRequestMessage.Headers.Add(header.Key, header.Value);
                 }
             }
 
             try
             {
                 Log.Message("Valid args for GetModelAsync");
-                var httpResponseMessage = await httpClient.GetAsync(args.Url.AbsoluteUri, GetCancellationToken(args.TimeoutInMs));
+                var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage, GetCancellationToken(args.TimeoutInMs));
                 return await ReadGetOperationResponseContent<TModel>(httpResponseMessage);
             }
             catch (TaskCanceledException ex)
@@ -200,19 +200,19 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             var content = new StringContent(serializedModel, Encoding.UTF8, args.ContentType);
             var httpClient = GetHttpClient(args.AuthenticationToken, args.ContentType);
 
+            var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, args.Url.AbsoluteUri) { Content = content };
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Remove(header.Key);
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    httpRequestMessage.Headers.Add(header.Key, header.Value);
                 }
             }
 
             try
             {
                 Log.Message("Valid args for PostModelAsync");
-                var httpResponseMessage = await httpClient.PostAsync(args.Url.AbsoluteUri, content, GetCancellationToken(args.TimeoutInMs));
+                var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage, GetCancellationToken(args.TimeoutInMs));
                 return await ReadPostOperationResponseContent(httpResponseMessage);
             }
             catch (TaskCanceledException ex)
@@ -289,18 +289,18 @@ namespace Foundation.Core.BusinessLayer.HttpManager
             var content = new StringContent(serializedModel, Encoding.UTF8, args.ContentType);
             var httpClient = GetHttpClient(args.AuthenticationToken, args.ContentType);
 
+            var httpRequestMessage = new HttpRequestMessage(HttpMethod.Put, args.Url.AbsoluteUri) { Content = content };
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Remove(header.Key);
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    httpRequestMessage.Headers.Add(header.Key, header.Value);
                 }
             }
 
             try
             {
-                var httpResponseMessage = await httpClient.PutAsync(args.Url.AbsoluteUri, content, GetCancellationToken(args.TimeoutInMs));
+                var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage, GetCancellationToken(args.TimeoutInMs));
                 return await ReadPutOperationResponseContent(httpResponseMessage);
             }
             catch (TaskCanceledException ex)
@@ -349,19 +349,18 @@ namespace Foundation.Core.BusinessLayer.HttpManager
 
             var httpClient = GetHttpClient(authenticationToken, contentType);
 
+            var httpRequestMessage = new HttpRequestMessage(HttpMethod.Patch, args.Url.AbsoluteUri);
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Remove(header.Key);
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    httpRequestMessage.Headers.Add(header.Key, header.Value);
                 }
             }
 
-            var absoluteUri = args.Url;
-            var content = CreateHttpContentFrom(args.Model, args.ContentType);
+            httpRequestMessage.Content = CreateHttpContentFrom(args.Model, args.ContentType);
             var getCancellationToken = GetCancellationToken(args.TimeoutInMs);
-            var httpResponse = await httpClient.PatchAsync(absoluteUri.AbsoluteUri, content, getCancellationToken);
+            var httpResponse = await httpClient.SendAsync(httpRequestMessage, getCancellationToken);
             var result = GetHttpOperationResultStateFromResponse(httpResponse);
 
             return new PatchModelResult(result, httpResponse.ReasonPhrase);
