@@ -31,6 +31,9 @@ namespace Foundation.Core.Tests.Persistence
                 Assert.Equal(new D10BriviviaProgramNameToPnlTranslator().TranslateNameToPnl(ProgramName.HomeListening),
                     brivivia.GetProgram(3).ProgramNameLabel);
                 Assert.Equal(ProgramType.Generic, brivivia.GetProgram(8).ProgramType);
+                Assert.Equal(9, new ProgramDemoRepository(new ProgramNameToPnlTranslator(configuration)).GetPrograms().Count);
+                brivivia.SaveProgram(new Program { Id = 9 });
+                Assert.Equal(9, brivivia.GetProgram(9).Id);
                 brivivia.DeleteAllPrograms();
             }
             finally

@@ -14,6 +14,8 @@ namespace Foundation.Core.DataAccessLayer
         public ProgramDemoRepository(IProgramNameToPnlTranslator programNameToPnlTranslator)
         {
             _programNameToPnlTranslator = programNameToPnlTranslator;
+            if (ProgramList.Count > 0)
+                return;
             if (EnumBrand.Brivivia == AppData.ApplicationBrand)
                 InitBriviviaDemoPrograms();
             else if (EnumBrand.Torronix == AppData.ApplicationBrand)
@@ -38,7 +40,11 @@ namespace Foundation.Core.DataAccessLayer
 
         public int SaveProgram(Program item, bool defaultItem = false)
         {
-            ProgramList[item.Id] = item;
+            int index = ((List<Program>)ProgramList).FindIndex(p => p.Id == item.Id);
+            if (index >= 0)
+                ProgramList[index] = item;
+            else
+                ProgramList.Add(item);
             return 1;
         }
 
