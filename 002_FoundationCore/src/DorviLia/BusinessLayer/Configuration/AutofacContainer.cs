@@ -17,7 +17,7 @@ namespace Foundation.Core.BusinessLayer.Configuration
 
         public static void Build()
         {
-            ContainerBuilder.Build();
+            IoCContainer = ContainerBuilder.Build();
         }
     }
 }
