@@ -32,6 +32,7 @@ namespace Foundation.Core.BusinessLayer.Manager
         private const string LogTag = "HttpManager";
         private const int RequestTimeout = 30;
         private readonly INetworkAdapter _networkAdapter;
+        private static readonly HttpClientHandler SharedHandler = new HttpClientHandler { UseCookies = false };
 
         public HttpManager(INetworkAdapter networkAdapter)
         {
@@ -157,7 +158,7 @@ namespace Foundation.Core.BusinessLayer.Manager
 
         private HttpClient GetHttpClient(HttpMethod method, string authToken, string contentType)
         {
-            var client = new HttpClient();
+            var client = new HttpClient(SharedHandler, false);
             if (!string.IsNullOrEmpty(authToken))
             {
                 client.DefaultRequestHeaders.Add("authToken", authToken);
