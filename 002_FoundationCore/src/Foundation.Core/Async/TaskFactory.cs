@@ -66,6 +66,7 @@ namespace Foundation.Core.Async
         
         public static void WaitAllTasksCreated()
         {
+            InitializeStorer();
             foreach(var task in TasksCreated)
             {
                 task.Wait();
