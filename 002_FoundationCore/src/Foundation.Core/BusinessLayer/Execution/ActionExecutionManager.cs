@@ -29,6 +29,7 @@ namespace Foundation.Core.BusinessLayer.Execution
 
         public void Enqueue(IEnqueableAction enqueableCommand)
         {
+            DedicatedServiceThreadInfrastructure dedicatedInfrastructure;
             Monitor.Enter(_overallExecutionLock);
 
             try
@@ -37,13 +38,14 @@ namespace Foundation.Core.BusinessLayer.Execution
                 {
                     HandleDedicatedServiceThreadCreation(enqueableCommand.Key);
                 }
+
+                dedicatedInfrastructure = _dedicatedForCommandKey[enqueableCommand.Key];
             }
             finally
             {
                 Monitor.Exit(_overallExecutionLock);
             }
 
-            var dedicatedInfrastructure = _dedicatedForCommandKey[enqueableCommand.Key];
             try
             {
                 dedicatedInfrastructure.Queue.Enqueue(enqueableCommand);
