@@ -105,12 +105,13 @@ namespace Foundation.Core.BusinessLayer.Http
             }
 
             var httpClient = GetHttpClient(args.AuthenticationToken, args.ContentType); ;
+            var request = new HttpRequestMessage(HttpMethod.Get, args.Url.AbsoluteUri);
 
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    request.Headers.Add(header.Key, header.Value);
                 }
             }
 
@@ -118,7 +119,7 @@ namespace Foundation.Core.BusinessLayer.Http
             {
                 Log.Message("URI : " + args.Url.AbsoluteUri);
 
-                var result = await httpClient.GetAsync(args.Url.AbsoluteUri, GetCancellationToken(args.TimeoutInMs));
+                var result = await httpClient.SendAsync(request, GetCancellationToken(args.TimeoutInMs));
                 return await ReadGetOperationResponseContent<TModel>(result);
             }
             catch (TaskCanceledException ex)
@@ -207,12 +208,13 @@ namespace Foundation.Core.BusinessLayer.Http
             HttpContent content = new StringContent(requestBody, Encoding.UTF8, args.ContentType);
 
             var httpClient = GetHttpClient(args.AuthenticationToken, args.ContentType);
+            var request = new HttpRequestMessage(HttpMethod.Post, args.Url.AbsoluteUri) { Content = content };
 
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    request.Headers.Add(header.Key, header.Value);
                 }
             }
 
@@ -220,7 +222,7 @@ namespace Foundation.Core.BusinessLayer.Http
             {
                 Log.Message("Url : " + args.Url.AbsoluteUri);
                 Log.Message("Content : " + requestBody);
-                var result = await httpClient.PostAsync(args.Url.AbsoluteUri, content, GetCancellationToken(args.TimeoutInMs));
+                var result = await httpClient.SendAsync(request, GetCancellationToken(args.TimeoutInMs));
                 return await ReadPostOperationResponseContent<TModel>(result);
             }
             catch (TaskCanceledException ex)
@@ -304,18 +306,19 @@ namespace Foundation.Core.BusinessLayer.Http
             HttpContent content = new StringContent(requestBody, Encoding.UTF8, args.ContentType);
             
             var httpClient = GetHttpClient(args.AuthenticationToken, args.ContentType);
+            var request = new HttpRequestMessage(HttpMethod.Put, args.Url.AbsoluteUri) { Content = content };
 
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    request.Headers.Add(header.Key, header.Value);
                 }
             }
 
             try
             {
-                var result = await httpClient.PutAsync(args.Url.AbsoluteUri, content, GetCancellationToken(args.TimeoutInMs));
+                var result = await httpClient.SendAsync(request, GetCancellationToken(args.TimeoutInMs));
                 return await ReadPutOperationResponseContent<TModel>(result);
             }
             catch (TaskCanceledException ex)
@@ -360,20 +363,20 @@ namespace Foundation.Core.BusinessLayer.Http
             var contentType = args.ContentType;
 
             var httpClient = GetHttpClient(authenticationToken, contentType);
+            var request = new HttpRequestMessage(new HttpMethod("PATCH"), args.Url.AbsoluteUri);
 
             if (args.Headers != null)
             {
                 foreach (var header in args.Headers)
                 {
-                    httpClient.DefaultRequestHeaders.Add(header.Key, header.Value);
+                    request.Headers.Add(header.Key, header.Value);
                 }
             }
 
-            var targetUrl = args.Url;
-            var httpContent = CreateHttpContentFrom(args.Model, args.ContentType);
+            request.Content = CreateHttpContentFrom(args.Model, args.ContentType);
             var cancellationToken = GetCancellationToken(args.TimeoutInMs);
 
-            var response = await httpClient.PatchAsync(targetUrl.AbsoluteUri, httpContent, cancellationToken);
+            var response = await httpClient.SendAsync(request, cancellationToken);
             var patchModelResult = GetHttpOperationResultStateFromResponse(response);
 
             return new PatchModelResult(patchModelResult, response.ReasonPhrase) { Headers = response.Headers };
