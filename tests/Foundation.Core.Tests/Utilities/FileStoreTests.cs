@@ -25,6 +25,9 @@ namespace Foundation.Core.Tests.Utilities
             var last = store.WriteAtomicallyWithBackup(target, "v4");
 
             Assert.Equal(2, last.RetainedBackupCount);
+            var other = dir.Combine("data", "profile.old.json"); // its snapshots are not profile.json's
+            store.WriteAtomicallyWithBackup(other, "o1");
+            store.WriteAtomicallyWithBackup(other, "o2");
             var backups = store.ListBackups(target);
             Assert.Equal(new[] { "v3", "v2" }, backups.Select(b => File.ReadAllText(b.FilePath)));
             Assert.EndsWith("_before-import.bak.json", backups[1].FileName); // the pre-image taken when v3 was written

@@ -150,6 +150,7 @@ public sealed class RollingFileBackupStore
         var pattern = prefix + "*" + suffix;
         return Directory.EnumerateFiles(BackupDirectory, pattern, SearchOption.TopDirectoryOnly)
             .Select(path => new FileInfo(path))
+            .Where(fi => IsOwnSnapshot(fi.Name, prefix, suffix))
             .OrderByDescending(fi => fi.Name, StringComparer.OrdinalIgnoreCase)
             .ThenByDescending(fi => fi.LastWriteTimeUtc)
             .Select(fi =>
@@ -226,6 +227,7 @@ public sealed class RollingFileBackupStore
     {
         var listed = Directory.EnumerateFiles(BackupDirectory, prefix + "*" + suffix, SearchOption.TopDirectoryOnly)
             .Select(p => new FileInfo(p))
+            .Where(fi => IsOwnSnapshot(fi.Name, prefix, suffix))
             .OrderByDescending(fi => fi.Name, StringComparer.OrdinalIgnoreCase)
             .ThenByDescending(fi => fi.LastWriteTimeUtc)
             .ToList();
@@ -241,6 +243,17 @@ public sealed class RollingFileBackupStore
                 // Best-effort cleanup; survival paths should not throw from pruning alone.
             }
         }
+    }
+
+    private static bool IsOwnSnapshot(string fileName, string prefix, string suffix)
+    {
+        if (fileName.Length <= prefix.Length + suffix.Length)
+        {
+            return false;
+        }
+
+        var middle = fileName.Substring(prefix.Length, fileName.Length - prefix.Length - suffix.Length);
+        return middle.IndexOf('.') < 0;
     }
 
     private static (string Prefix, string Suffix) BuildNameAffixes(string fileNameOrPath)
