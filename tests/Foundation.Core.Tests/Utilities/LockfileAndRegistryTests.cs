@@ -58,6 +58,12 @@ namespace Foundation.Core.Tests.Utilities
             File.WriteAllText(path, JsonSerializer.Serialize(live with { HostName = "another-host" }));
             Assert.False(PidSafeLockfile.TryAcquire(path, "new", "op", out _, out var holder));
             Assert.Equal("another-host", holder.HostName);
+
+            // A lock file its holder is still writing is not taken over.
+            using (new FileStream(dir.Combine("busy.lock"), FileMode.CreateNew, FileAccess.Write, FileShare.None))
+            {
+                Assert.False(PidSafeLockfile.TryAcquire(dir.Combine("busy.lock"), "new", "op", out _, out _));
+            }
         }
 
         [Fact]

@@ -83,7 +83,17 @@ public sealed class PidSafeLockfile : IDisposable
             ExpiresAtUtc = now.Add(leaseDuration ?? TimeSpan.FromMinutes(15)).ToString("yyyy-MM-ddTHH:mm:ss.fffZ")
         };
 
-        WriteEnvelopeAtomically(fullPath, envelope);
+        try
+        {
+            using var stream = new FileStream(fullPath, FileMode.CreateNew, FileAccess.Write, FileShare.None);
+            JsonSerializer.Serialize(stream, envelope, JsonOptions);
+        }
+        catch (IOException)
+        {
+            IsLockedByLiveProcess(fullPath, out activeHolder);
+            lockHandle = null;
+            return false;
+        }
 
         activeHolder = envelope;
         lockHandle = new PidSafeLockfile(fullPath, envelope);
@@ -154,6 +164,12 @@ public sealed class PidSafeLockfile : IDisposable
         catch (ArgumentException)
         {
             return false;
+        }
+        catch (Exception ex) when ((ex is IOException and not FileNotFoundException and not DirectoryNotFoundException)
+            || ex is UnauthorizedAccessException
+            || ex is System.ComponentModel.Win32Exception)
+        {
+            return true;
         }
         catch
         {
