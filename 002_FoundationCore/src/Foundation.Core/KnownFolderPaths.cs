@@ -36,6 +36,7 @@ public static class KnownFolderPaths
         Environment.SpecialFolder.DesktopDirectory,
         Environment.SpecialFolder.MyDocuments,
         Environment.SpecialFolder.UserProfile,
+        Environment.SpecialFolder.CommonDesktopDirectory,
         Environment.SpecialFolder.CommonPrograms,
         Environment.SpecialFolder.CommonStartMenu,
         Environment.SpecialFolder.CommonApplicationData,
