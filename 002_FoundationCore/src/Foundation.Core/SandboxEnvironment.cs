@@ -421,7 +421,7 @@ public static class SandboxEnvironmentSeam
                 var real = TryResolveSubstBackingDirectory(norm);
                 if (!string.IsNullOrWhiteSpace(real))
                 {
-                    yield return real;
+                    yield return NormalizePath(Path.Combine(real, norm[(Path.GetPathRoot(norm)?.Length ?? 0)..]));
                 }
             }
         }
