@@ -52,5 +52,23 @@ namespace Foundation.Core.Tests.Framework
                 Directory.Delete(directory, true);
             }
         }
+
+        [Fact]
+        public void DpapiSecretStoreKeepsAnUnreadableStoreWhenSaving()
+        {
+            var directory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            try
+            {
+                var store = new DpapiSecretStore(directory);
+                File.WriteAllText(store.SecretsFilePath, "not a secrets file");
+                store.SetSecret("Token", "t1");
+                Assert.Equal("t1", store.GetSecret("Token"));
+                Assert.Equal("not a secrets file", File.ReadAllText(Assert.Single(Directory.GetFiles(directory, "*.unreadable"))));
+            }
+            finally
+            {
+                Directory.Delete(directory, true);
+            }
+        }
     }
 }

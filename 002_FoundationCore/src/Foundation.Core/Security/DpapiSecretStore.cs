@@ -14,6 +14,7 @@ public sealed class DpapiSecretStore
 {
     private static readonly byte[] EntropyBytes = Encoding.UTF8.GetBytes("Foundation.Core.DpapiSecretStore.v1");
     private readonly object _sync = new();
+    private bool _lastLoadFailed;
 
     public DpapiSecretStore(string dataDirectory, string fileName = "secrets.dpapi")
     {
@@ -91,6 +92,7 @@ public sealed class DpapiSecretStore
 
     private Dictionary<string, string> LoadSecretsDictionaryUnsynchronized()
     {
+        _lastLoadFailed = false;
         if (!File.Exists(SecretsFilePath))
         {
             return new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -115,12 +117,19 @@ public sealed class DpapiSecretStore
         catch
         {
             // PERMITTED: Exception Handling: WHY: corrupted/unreadable secrets store must not crash the UI; WHAT: return an empty dictionary and allow the app to continue without stored secrets; REF: Foundation.Standards.md SEC-401
+            _lastLoadFailed = true;
             return new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         }
     }
 
     private void SaveSecretsDictionaryUnsynchronized(Dictionary<string, string> secrets)
     {
+        if (_lastLoadFailed)
+        {
+            // Keeps the unreadable store beside the new one; a store that can't even be copied (locked) stops the save here.
+            File.Copy(SecretsFilePath, SecretsFilePath + "." + DateTime.UtcNow.ToString("yyyyMMddHHmmssfff") + ".unreadable");
+        }
+
         var json = JsonSerializer.Serialize(secrets);
         var plainBytes = Encoding.UTF8.GetBytes(json);
         var encryptedBytes = ProtectBytes(plainBytes);
