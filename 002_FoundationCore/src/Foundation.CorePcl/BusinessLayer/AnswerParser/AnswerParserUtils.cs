@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Foundation.Core.BusinessLayer.DataStructures;
+using Foundation.Core.BusinessLayer.Utilities;
 
 namespace Foundation.Core.BusinessLayer.AnswerParser
 {
@@ -433,8 +434,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser
 
         public int ConvertTwosComplementToUnsignedInteger(int decimalValue)
         {
-            int tmpValue = Convert.ToInt32((~Convert.ToByte(decimalValue) + 1) & 0xDF & 0xBF & 0x7F) * -1;
-            return tmpValue;
+            return ComplementsCalculator.GetTwosComplementValue(Convert.ToByte(decimalValue), 8);
         }
     }
 }
