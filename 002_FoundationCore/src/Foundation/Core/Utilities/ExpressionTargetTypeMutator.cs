@@ -1,6 +1,7 @@
 namespace Foundation.Core.Utilities
 {
     using System;
+    using System.Collections.Generic;
     using System.Linq.Expressions;
     using System.Reflection;
 
@@ -9,6 +10,9 @@ namespace Foundation.Core.Utilities
         #region private fields
 
         private readonly Func<Type, Type> _typeConverter;
+
+        private readonly Dictionary<ParameterExpression, ParameterExpression> _parameters =
+            new Dictionary<ParameterExpression, ParameterExpression>();
 
         #endregion
 
@@ -61,7 +65,13 @@ namespace Foundation.Core.Utilities
             if (node == null) throw new ArgumentNullException("node");
 
             var reflectedType = node.Type;
-            return Expression.Parameter(_typeConverter(reflectedType), node.Name);
+            ParameterExpression parameter;
+            if (!_parameters.TryGetValue(node, out parameter))
+            {
+                parameter = Expression.Parameter(_typeConverter(reflectedType), node.Name);
+                _parameters[node] = parameter;
+            }
+            return parameter;
         }
 
         #endregion
