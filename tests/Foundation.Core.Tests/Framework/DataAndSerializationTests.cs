@@ -86,6 +86,7 @@ namespace Foundation.Core.Tests.Framework
             var filter = ExpressionUtility.MakeFilter<Order>("Quantity", 3).Compile();
             Assert.True(filter(new Order { Quantity = 3 }));
             Assert.False(filter(new Order { Quantity = 4 }));
+            Assert.True(ExpressionUtility.TransformPredicateLambda<Order, Dto, bool>(o => o.Name == "a").Compile()(new Dto { Name = "a" }));
         }
 
         [Fact]

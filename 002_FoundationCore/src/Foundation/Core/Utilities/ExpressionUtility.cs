@@ -47,7 +47,7 @@ namespace Foundation.Core.Utilities
             var visitor = new ExpressionTargetTypeMutator(t => typeof (TNewTarget));
             var expression = visitor.Visit(predicate.Body);
 
-            var parameter = Expression.Parameter(typeof (TNewTarget));
+            var parameter = (ParameterExpression) visitor.Visit(lambda.Parameters[0]);
 
             var transformedExpression = Expression.Lambda<Func<TNewTarget, TProperty>>(
                 expression, lambda.Name, lambda.TailCall, new[] {parameter}
@@ -79,7 +79,7 @@ namespace Foundation.Core.Utilities
                 var visitor = new ExpressionTargetTypeMutator(t => typeof (TNewTarget));
                 var expression = visitor.Visit(predicate.Body);
 
-                var parameter = Expression.Parameter(typeof (TNewTarget));
+                var parameter = (ParameterExpression) visitor.Visit(lambda.Parameters[0]);
 
                 var transformedExpression = Expression.Lambda<Func<TNewTarget, TProperty>>(
                     expression, lambda.Name, lambda.TailCall, new[] {parameter}
