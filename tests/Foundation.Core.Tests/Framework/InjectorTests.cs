@@ -18,6 +18,7 @@ namespace Foundation.Core.Tests.Framework
         }
         public interface IRepository<T> { }
         public class Repository<T> : IRepository<T> { }
+        public class CachedRepository<T> : Repository<T> { }
         public interface IUnbound { }
         public class NeedsUnbound { public NeedsUnbound(IUnbound unbound) { } }
         public interface IConsumer { }
@@ -35,6 +36,7 @@ namespace Foundation.Core.Tests.Framework
                 new TypedBindingWrapper<IConsumer>(Bind<IConsumer>()).ToClass<Consumer>();
                 Bind<System.IDisposable>().ToClass<Clock>();
                 Bind(typeof(IRepository<>)).ToClass(typeof(Repository<>));
+                Bind(typeof(Repository<>)).ToClass(typeof(CachedRepository<>));
             }
         }
 
@@ -51,6 +53,7 @@ namespace Foundation.Core.Tests.Framework
             Assert.Same(injector.Resolve<IGreeter>(), injector.Resolve<IGreeter>());
             Assert.Equal("fewest", injector.Resolve<IGreeter>().Greet());
             Assert.IsType<Repository<int>>(injector.Resolve<IRepository<int>>());
+            Assert.IsType<CachedRepository<int>>(injector.Resolve<Repository<int>>());
             Assert.NotNull(injector.Resolve(typeof(NeedsUnbound)));
             Assert.Throws<BindingException>(() => module.AddPostLoadAttachment(binder => { }));
         }

@@ -68,7 +68,7 @@ namespace Foundation.Core.Utilities
         public static T Instantiate<T>(Type typeToCreate, params object[] constructorParameters)
         {
             Contract.Requires<ArgumentNullException>(typeToCreate != null, "typeToCreate");
-            Contract.Requires<ArgumentException>(!typeToCreate.IsAssignableFrom(typeof(T)), string.Format("O tipo informado \"{0}\" deve ser um subtipo de \"{1}\".", typeToCreate.FullName, typeof(T).FullName));
+            Contract.Requires<ArgumentException>(typeof(T).IsAssignableFrom(typeToCreate), string.Format("O tipo informado \"{0}\" deve ser um subtipo de \"{1}\".", typeToCreate.FullName, typeof(T).FullName));
 
             return (T)CreateObject(typeToCreate, constructorParameters);
         }
@@ -128,12 +128,17 @@ namespace Foundation.Core.Utilities
             }
 
             // If we reached the Object type, so we return false, since the generic method hadn't found a definition that would fulfill conditions
-            if (concreteType.BaseType == typeof(Object))
+            if (concreteType == null || concreteType == typeof(Object))
             {
                 return false;
             }
 
-            return IsAssignableFromGenericDefinition(baseType, concreteType.BaseType.GetGenericTypeDefinition());
+            if (concreteType.IsGenericType && concreteType.GetGenericTypeDefinition() == baseType)
+            {
+                return true;
+            }
+
+            return IsAssignableFromGenericDefinition(baseType, concreteType.BaseType);
         }
         #endregion
     }
