@@ -65,10 +65,12 @@ namespace Foundation.Core.Tests.Persistence
             first.IsMicMuted = true;
             first.AppBrand = EnumBrand.Torronix;
             first.RfAddressLeft = "AA:BB";
+            first.LowBatteryInterval = 7;
+            first.PowerOnDelay = 4;
 
             var second = setup.NewConfigurationManager();
-            Assert.Equal((EnumAppMode.RfMode, true, EnumBrand.Torronix, "AA:BB"),
-                (second.AppMode, second.IsMicMuted, second.AppBrand, second.RfAddressLeft));
+            Assert.Equal((EnumAppMode.RfMode, true, EnumBrand.Torronix, "AA:BB", 7, 4),
+                (second.AppMode, second.IsMicMuted, second.AppBrand, second.RfAddressLeft, second.LowBatteryInterval, second.PowerOnDelay));
             Assert.Single(setup.Connection.Table<FoundationConfiguration>().ToList());
         }
 

@@ -293,6 +293,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 else
                 {
                     _configuration.LowBatteryInterval = value;
+                    _foundationConfigurationRepository.SaveConfiguration(_configuration, false);
                 }
 
             }
@@ -318,6 +319,7 @@ namespace Foundation.Core.BusinessLayer.DBManager
                 else
                 {
                     _configuration.PowerOnDelay = value;
+                    _foundationConfigurationRepository.SaveConfiguration(_configuration, false);
                 }
             }
         }
