@@ -113,6 +113,23 @@ namespace Foundation.Core.Tests.Utilities
         }
 
         [Fact]
+        public void JsonHiveKeepsItsDataWhenTheHiveCannotBeRead()
+        {
+            using var dir = new TempDir();
+            var hive = dir.Combine("registry", "registry.hive.json");
+            var registry = new JsonHivePlatformRegistry(hive);
+            registry.SetValue(PlatformRegistryHive.LocalMachine, @"Software\Acme", "First", "1");
+            registry.SetValue(PlatformRegistryHive.LocalMachine, @"Software\Acme", "Second", "2");
+
+            using (new FileStream(hive, FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                Assert.Throws<IOException>(() => registry.SetValue(PlatformRegistryHive.LocalMachine, @"Software\Acme", "Third", "3"));
+            }
+
+            Assert.Equal("2", registry.GetValue(PlatformRegistryHive.LocalMachine, @"Software\Acme", "Second").AsString());
+        }
+
+        [Fact]
         public void FactoryChoosesNoOpOnLinuxAndTheJsonHiveInASandbox()
         {
             using var dir = new TempDir();

@@ -283,7 +283,7 @@ public sealed class JsonHivePlatformRegistry : IPlatformRegistry
             }
             return hives;
         }
-        catch
+        catch (Exception ex) when (ex is not IOException and not UnauthorizedAccessException)
         {
             return null;
         }
