@@ -14,7 +14,7 @@ namespace Foundation.Core.Storage
 
         public override bool HasContext
         {
-            get { return _storage.Values.Count > 0; }
+            get { return _storage != null && _storage.Values.Count > 0; }
         }
 
         public ThreadLocalStorer()
