@@ -113,6 +113,13 @@ namespace Foundation.Core.Tests.Framework
             Assert.Equal(3, thread.Retrieve<Value>().Number);
             Assert.Null(domain.Retrieve<Value>());
             multiple.Release<Value>();
+
+            // A release on another thread leaves this thread's value alone.
+            thread.Store(new Value { Number = 1 });
+            var other = new Thread(() => { thread.Store(new Value { Number = 2 }); thread.Release<Value>(); });
+            other.Start();
+            other.Join();
+            Assert.Equal(1, thread.Retrieve<Value>()?.Number);
         }
 
         [Fact]

@@ -31,7 +31,8 @@ namespace Foundation.Core.Storage
 
         public override void Release<T>()
         {
-            Thread.FreeNamedDataSlot(this.GetName<T>());
+            var slot = Thread.GetNamedDataSlot(this.GetName<T>());
+            Thread.SetData(slot, null);
         }
     }
 }
