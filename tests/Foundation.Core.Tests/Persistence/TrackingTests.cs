@@ -24,7 +24,7 @@ namespace Foundation.Core.Tests.Persistence
             using var setup = new PersistenceSetup();
             var channel = new Channel();
             var tracking = new TrackingManager(channel, new LifecycleManager(), setup.NewConfigurationManager());
-            tracking.DefaultParameter = new Dictionary<string, string> { { "brand", "Brivivia" } };
+            tracking.DefaultParameter = new Dictionary<string, string> { { "brand", "Brivivia" }, { "screen", "default" } };
 
             tracking.Track(Event("opened"));
             tracking.TrackFromBackground(Event("synced"));

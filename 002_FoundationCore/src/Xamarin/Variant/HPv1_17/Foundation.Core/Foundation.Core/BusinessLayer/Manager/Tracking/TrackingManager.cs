@@ -112,10 +112,16 @@ namespace Foundation.Core.BusinessLayer.Manager.Tracking
 				return toBeTracked;
 			}
 
+			var mergedParameters = new Dictionary<string, string> (DefaultParameter);
+			if (toBeTracked.Properties != null) {
+				foreach (var property in toBeTracked.Properties) {
+					mergedParameters [property.Key] = property.Value;
+				}
+			}
+
 			var newTracked = new TrackingBuilder ().WithEventId (toBeTracked.EventId)
 				.WithContextId (toBeTracked.ContextId)
-				.WithAllParameters (toBeTracked.Properties)
-				.WithAllParameters (DefaultParameter)
+				.WithAllParameters (mergedParameters)
 				.WithTrackOnce (toBeTracked.TrackOnceType)
 				.Build ();
 
