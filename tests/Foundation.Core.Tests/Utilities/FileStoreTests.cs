@@ -96,6 +96,21 @@ namespace Foundation.Core.Tests.Utilities
         }
 
         [Fact]
+        public void ALockedSettingsFileIsNotReplacedByDefaults()
+        {
+            using var dir = new TempDir();
+            var settings = new GranularSettingsManager(dir.Path);
+            settings.SaveAtomically("settings.json", new Prefs { Volume = 7 });
+
+            using (new FileStream(settings.ResolveSettingsPath(), FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                Assert.ThrowsAny<IOException>(() => settings.LoadOrSelfHeal("settings.json", () => new Prefs { Volume = 1 }));
+            }
+
+            Assert.Equal(7, settings.LoadOrSelfHeal("settings.json", () => new Prefs()).Value.Volume);
+        }
+
+        [Fact]
         public void CrashBundleHoldsTheExceptionAndTheLastLogLines()
         {
             using var dir = new TempDir();

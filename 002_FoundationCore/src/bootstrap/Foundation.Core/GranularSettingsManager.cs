@@ -90,7 +90,7 @@ public sealed class GranularSettingsManager
                     }
                 }
             }
-            catch (Exception primaryEx)
+            catch (Exception primaryEx) when (primaryEx is not IOException and not UnauthorizedAccessException)
             {
                 if (TryRestoreFromBackup(primaryPath, bakPath, opts, out T? restored) && restored is not null)
                 {
