@@ -11,6 +11,7 @@ namespace Foundation.Core.Tests.Infrastructure
         public interface ISecond { }
         public class Both : IFirst, ISecond { }
         public class Plain { }
+        public class Resource : IDisposable { public bool Disposed; public void Dispose() => Disposed = true; }
 
         [Fact]
         public void RegistersBuildsAndResolvesThroughBothLayers()
@@ -29,6 +30,7 @@ namespace Foundation.Core.Tests.Infrastructure
 
             services.RegisterManySingleton<Both>(typeof(IFirst), typeof(ISecond));
             services.Register<Plain>();
+            services.Register<Resource>();
             services.RegisterInstance("instance");
             locator.Build();
 
@@ -36,6 +38,7 @@ namespace Foundation.Core.Tests.Infrastructure
             Assert.Same(locator, BasicLocator.CurrentBasic);
             Assert.Same(Locator.Current.Resolve<IFirst>(), BasicLocator.CurrentBasic.Resolve<ISecond>());
             Assert.NotSame(locator.Resolve<Plain>(), locator.Resolve<Plain>());
+            Assert.False(locator.CreateInstance<Resource>().Disposed);
             Assert.Equal("instance", locator.Resolve<string>());
             Assert.True(locator.IsRegistered<IFirst>());
             Assert.False(locator.IsRegistered<IDisposable>());

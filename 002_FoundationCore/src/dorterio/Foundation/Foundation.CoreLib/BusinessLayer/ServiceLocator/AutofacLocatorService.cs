@@ -237,10 +237,8 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
         public TService CreateInstance<TService>() where TService : class
         {
             TService instance;
-            using (ILifetimeScope scope = _container.BeginLifetimeScope())
-            {
-                instance = scope.Resolve<TService>();
-            }
+            ILifetimeScope scope = _container.BeginLifetimeScope();
+            instance = scope.Resolve<TService>();
 
             return instance;
         }
