@@ -82,17 +82,17 @@ namespace Foundation.Core.Tests.Utilities
             using var dir = new TempDir();
             var variables = new Dictionary<string, string>
             {
-                ["UTIL12_APP_DATA_DIR"] = dir.Combine("ignored"),
-                ["UTIL12_APP_LOG_DIR"] = dir.Combine("logs-from-env"),
-                ["UTIL12_APP_PORT"] = "70000",
-                ["UTIL12_APP_DRY_RUN"] = "yes",
+                ["DEMO_APP_DATA_DIR"] = dir.Combine("ignored"),
+                ["DEMO_APP_LOG_DIR"] = dir.Combine("logs-from-env"),
+                ["DEMO_APP_PORT"] = "70000",
+                ["DEMO_APP_DRY_RUN"] = "yes",
             };
             try
             {
                 foreach (var kv in variables) Environment.SetEnvironmentVariable(kv.Key, kv.Value);
 
-                var app = new AppEnvironment("Util12-App", ["--data-dir", dir.Combine("data"), "--port=8123", "--ui", "browser"], dir.Path, "app.json", SandboxResolution.Inactive);
-                Assert.Equal("util12-app", app.AppId);
+                var app = new AppEnvironment("Demo-App", ["--data-dir", dir.Combine("data"), "--port=8123", "--ui", "browser"], dir.Path, "app.json", SandboxResolution.Inactive);
+                Assert.Equal("demo-app", app.AppId);
                 Assert.Equal(dir.Combine("data"), app.DataDirectory);
                 Assert.Equal(dir.Combine("data", "app.json"), app.ConfigFilePath);
                 Assert.Equal(dir.Combine("logs-from-env"), app.LogDirectory);
@@ -100,13 +100,13 @@ namespace Foundation.Core.Tests.Utilities
                 Assert.True(app.DryRun);
                 Assert.Equal(UiPresentationMode.LocalBrowser, app.PresentationMode);
 
-                var fromVars = new AppEnvironment("util12-app", ["--tray-only"], dir.Path, null, SandboxResolution.Inactive);
+                var fromVars = new AppEnvironment("demo-app", ["--tray-only"], dir.Path, null, SandboxResolution.Inactive);
                 Assert.Equal(dir.Combine("ignored"), fromVars.DataDirectory);
                 Assert.Null(fromVars.PortOverride);
                 Assert.Equal(UiPresentationMode.TrayOrBackground, fromVars.PresentationMode);
 
                 var sandbox = SandboxEnvironmentSeam.Resolve(new Dictionary<string, string> { [SandboxEnvironmentSeam.EnvSandboxRoot] = dir.Combine("box") });
-                AssertViolation(() => new AppEnvironment("util12-app", ["--data-dir", dir.Combine("data")], dir.Path, null, sandbox));
+                AssertViolation(() => new AppEnvironment("demo-app", ["--data-dir", dir.Combine("data")], dir.Path, null, sandbox));
                 Assert.Throws<InvalidOperationException>(() => AppEnvironment.AssertPathContained(dir.Combine("data", "..", "..", "x"), dir.Combine("data")));
             }
             finally
@@ -133,15 +133,15 @@ namespace Foundation.Core.Tests.Utilities
         public void ToolResolverPrefersOverrideThenAppFolderThenPath()
         {
             using var dir = new TempDir();
-            string[] names = ["util12-tool"];
-            var overridden = Touch(dir.Combine("custom", "util12-tool"));
-            var bundled = Touch(dir.Combine("app", "tools", "util12-tool"));
-            var onPath = Touch(dir.Combine("bin", "util12-tool"));
+            string[] names = ["demo-tool"];
+            var overridden = Touch(dir.Combine("custom", "demo-tool"));
+            var bundled = Touch(dir.Combine("app", "tools", "demo-tool"));
+            var onPath = Touch(dir.Combine("bin", "demo-tool"));
 
-            var viaOverride = ToolResolver.ResolveTool("util12", names, "\"" + overridden + "\"", dir.Combine("app"));
-            var viaApp = ToolResolver.ResolveTool("util12", names, dir.Combine("custom", "missing"), dir.Combine("app"), [dir.Combine("bin")]);
-            var viaPath = ToolResolver.ResolveTool("util12", names, null, dir.Combine("empty"), [dir.Combine("nowhere"), dir.Combine("bin")]);
-            var missing = ToolResolver.ResolveTool("util12", names, null, dir.Combine("empty"));
+            var viaOverride = ToolResolver.ResolveTool("demo", names, "\"" + overridden + "\"", dir.Combine("app"));
+            var viaApp = ToolResolver.ResolveTool("demo", names, dir.Combine("custom", "missing"), dir.Combine("app"), [dir.Combine("bin")]);
+            var viaPath = ToolResolver.ResolveTool("demo", names, null, dir.Combine("empty"), [dir.Combine("nowhere"), dir.Combine("bin")]);
+            var missing = ToolResolver.ResolveTool("demo", names, null, dir.Combine("empty"));
 
             Assert.Equal((ToolResolutionSource.ExplicitOverride, overridden), (viaOverride.Source, viaOverride.ResolvedPath));
             Assert.Equal((ToolResolutionSource.BundledAppTools, bundled), (viaApp.Source, viaApp.ResolvedPath));
