@@ -22,7 +22,7 @@ namespace Foundation.Core.Tests.HiCommands
             Assert.Null(monaural.Left);
             Assert.Same(right, monaural.SingleSide());
             Assert.NotNull(new GetDataLoggingHiCommandBuilder().Build().DataLoggingDto);
-            Assert.NotNull(((GetConfigurationFileHiCommand)new GetConfigurationFileHiCommandBuilder().Build()).ConfigFileDto);
+            Assert.NotNull(new GetConfigurationFileHiCommandBuilder().Build().ConfigFileDto);
         }
 
         [Fact]

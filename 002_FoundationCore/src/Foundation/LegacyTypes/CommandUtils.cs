@@ -235,9 +235,8 @@ namespace Foundation.Core.LegacyTypes
         {
             var sb = (byte) sbValue;
             var sb2 = GetTwosComplementRollBack(sb);
-            var sc = scShape;
             int shape;
-            if (5 == sc)
+            if (5 == scShape)
                 shape = MaxSBLevel - 8 - sb2;
             else
                 shape = sb2 - 7 + MaxSBLevel;

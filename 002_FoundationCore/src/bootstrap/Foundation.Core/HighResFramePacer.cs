@@ -290,7 +290,7 @@ public sealed class HighResFramePacer : IDisposable
             }
 
             // When >2.2 ms remains, sleep 1 ms; otherwise spin to avoid Thread.Sleep(1) jitter.
-            if ((double)remainingTicks * 1000d / Stopwatch.Frequency > 2.2d)
+            if (remainingTicks * 1000d / Stopwatch.Frequency > 2.2d)
             {
                 Thread.Sleep(1);
             }
@@ -336,7 +336,7 @@ public sealed class HighResFramePacer : IDisposable
                 break;
             }
 
-            if ((double)remainingTicks * 1000d / Stopwatch.Frequency > 2.5d)
+            if (remainingTicks * 1000d / Stopwatch.Frequency > 2.5d)
             {
                 await Task.Delay(1, cancellationToken).ConfigureAwait(false);
             }
@@ -410,7 +410,7 @@ public sealed class HighResFramePacer : IDisposable
                     break;
                 }
 
-                double remainingMs = (double)remainingTicks * 1000d / Stopwatch.Frequency;
+                double remainingMs = remainingTicks * 1000d / Stopwatch.Frequency;
                 if (remainingMs > 2.2)
                 {
                     Thread.Sleep(1);

@@ -422,7 +422,7 @@ namespace Foundation.Core.BusinessLayer.AnswerParser
 
         public double Convert4BitsToDouble(byte inputByte, int decimalLength, bool upperBits = false)
         {
-            int tmpInputByte = (int) (upperBits ? (inputByte & 0xF0) >> 4 : inputByte & 0x0F);
+            int tmpInputByte = upperBits ? (inputByte & 0xF0) >> 4 : inputByte & 0x0F;
             return tmpInputByte*Math.Pow(2, -decimalLength);
         }
 

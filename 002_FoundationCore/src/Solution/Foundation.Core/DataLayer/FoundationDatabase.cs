@@ -41,12 +41,12 @@ namespace Foundation.Core.DataLayer
         void CreateTables()
         {
 
-            var tableInfoFit = _dababaseConnection.CreateTable<FoundationConfiguration>();
+            _dababaseConnection.CreateTable<FoundationConfiguration>();
 
             if (EnumApplication.MfApps_Basic != AppData.ApplicationName || EnumApplication.KioskApp != AppData.ApplicationName)
             {
-                var tableInfoJustwin = _dababaseConnection.CreateTable<Program>();
-                var tableInfoConfig = _dababaseConnection.CreateTable<ConfigFile>();
+                _dababaseConnection.CreateTable<Program>();
+                _dababaseConnection.CreateTable<ConfigFile>();
             }
 
         }

@@ -40,7 +40,7 @@ namespace Foundation.Core.BusinessLayer.Utilities.Volume
         {
             try
             {
-                if (unshapedSoundBalancePosition > 15)
+                if (unshapedSoundBalancePosition > MaxSteps)
                 {
                     throw new ArgumentOutOfRangeException(nameof(unshapedSoundBalancePosition),
                         $"Invalid position {unshapedSoundBalancePosition}.");

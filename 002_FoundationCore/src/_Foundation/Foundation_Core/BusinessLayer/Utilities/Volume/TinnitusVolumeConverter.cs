@@ -35,7 +35,7 @@ namespace Foundation.Core.BusinessLayer.Utilities.Volume
         {
             try
             {
-                if (volumePosition > 15)
+                if (volumePosition > MaxSteps)
                     throw new ArgumentOutOfRangeException(nameof(volumePosition),
                         $"Invalid position {volumePosition}.");
 

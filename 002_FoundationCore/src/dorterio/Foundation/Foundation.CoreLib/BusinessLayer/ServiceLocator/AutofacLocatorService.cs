@@ -236,11 +236,8 @@ namespace Foundation.Core.BusinessLayer.ServiceLocator
 
         public TService CreateInstance<TService>() where TService : class
         {
-            TService instance;
             ILifetimeScope scope = _container.BeginLifetimeScope();
-            instance = scope.Resolve<TService>();
-
-            return instance;
+            return scope.Resolve<TService>();
         }
 
         #endregion
