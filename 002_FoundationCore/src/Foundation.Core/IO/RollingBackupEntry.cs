@@ -2,7 +2,7 @@ namespace Foundation.Core;
 
 /// <summary>
 /// One discovered rolling-backup archive entry returned by
-/// <see cref="SqliteDiagnostics.ListRollingBackups"/>.
+/// <see cref="RollingFileBackupStore.ListBackups"/>.
 /// </summary>
 public sealed record RollingBackupEntry(
     string FilePath,
