@@ -44,14 +44,14 @@ namespace Foundation.Core.BusinessLayer.AnswerParser.D10.V2
 				for (var index = 0; index < 150;)
 				{
 					// 3 octets correspondent a 6 caractères.
-					var clichain = answerData.Substring(index, ArraySize);
+					var blockAsHex = answerData.Substring(index, ArraySize);
 
 					index += ArraySize;
 
 					var configRegisterBaseBlock = new ConfigRegisterBaseBlock();
 					configRegisterBaseBlock.ConfigRegisterType =(EnumConfigRegisters) (++nb);
 
-					var blockAsBinary = _answerParserUtils.HexStringToBinaryString(clichain);
+					var blockAsBinary = _answerParserUtils.HexStringToBinaryString(blockAsHex);
 					configRegisterBaseBlock = ParseConfigBlock(blockAsBinary, configRegisterBaseBlock);
 					configRegisterBaseBlock.ConfigRegisterType = (EnumConfigRegisters)nb;
 
