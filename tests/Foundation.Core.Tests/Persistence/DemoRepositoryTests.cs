@@ -34,6 +34,9 @@ namespace Foundation.Core.Tests.Persistence
                 Assert.Equal(9, new ProgramDemoRepository(new ProgramNameToPnlTranslator(configuration)).GetPrograms().Count);
                 brivivia.SaveProgram(new Program { Id = 9 });
                 Assert.Equal(9, brivivia.GetProgram(9).Id);
+                Assert.Equal(1, brivivia.DeleteProgram(3));
+                Assert.Null(brivivia.GetProgram(3));
+                Assert.Equal((8, 1), (brivivia.GetProgram(8).Id, brivivia.DeleteProgram(9)));
                 brivivia.DeleteAllPrograms();
             }
             finally

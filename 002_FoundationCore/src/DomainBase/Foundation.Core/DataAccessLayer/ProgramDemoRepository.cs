@@ -28,9 +28,7 @@ namespace Foundation.Core.DataAccessLayer
 
         public Program GetProgram(int id)
         {
-            if (id >= 0 && id < ProgramList.Count)
-            return ProgramList[id];
-            return null;
+            return ((List<Program>)ProgramList).Find(p => p.Id == id);
         }
 
         public IList<Program> GetPrograms()
@@ -52,9 +50,10 @@ namespace Foundation.Core.DataAccessLayer
         {
            
             int returnValue = 0;
-            if (id >= 0 && id < ProgramList.Count)
+            int index = ((List<Program>)ProgramList).FindIndex(p => p.Id == id);
+            if (index >= 0)
             {
-                ProgramList.Remove(ProgramList[id]);
+                ProgramList.RemoveAt(index);
                 returnValue = 1;
             }
             return returnValue;
