@@ -34,6 +34,17 @@ namespace Foundation.Core.Tests.Utilities
             Assert.Contains("bytes=50000-", server.Ranges);
             Assert.Equal(Body, File.ReadAllBytes(resumedDest));
             Assert.False(File.Exists(resumedDest + ".partial_default"));
+
+            // A reply that does not start at the offset, and a file that changed after a broken reply, start over
+            server.ShiftedRanges = true;
+            File.WriteAllBytes(resumedDest + ".partial_default", Body[..50_000]);
+            await SafeNetworkTransfer.DownloadVerifiedAsync(server.Url, resumedDest, allowLoopbackHttp: true);
+            Assert.Equal(Body, File.ReadAllBytes(resumedDest));
+
+            var changed = RandomNumberGenerator.GetBytes(Body.Length);
+            (server.ShiftedRanges, server.ChangeTo) = (false, changed);
+            await SafeNetworkTransfer.DownloadVerifiedAsync(server.Url, resumedDest, allowLoopbackHttp: true);
+            Assert.Equal(changed, File.ReadAllBytes(resumedDest));
         }
 
         [Fact]
@@ -83,11 +94,11 @@ namespace Foundation.Core.Tests.Utilities
             Assert.False(File.Exists(dest));
         }
 
-        /// <summary>Serves one byte array over plain HTTP on 127.0.0.1, honouring open-ended Range requests.</summary>
+        /// <summary>Serves one byte array over plain HTTP on 127.0.0.1, honouring open-ended Range and If-Range requests.</summary>
         private sealed class LoopbackFileServer : IDisposable
         {
             private readonly LoopbackHttpServer _server;
-            private readonly byte[] _body;
+            private byte[] _body;
             private int _requests;
 
             public LoopbackFileServer(byte[] body)
@@ -100,6 +111,10 @@ namespace Foundation.Core.Tests.Utilities
             public Uri Url { get; }
             public ConcurrentQueue<string> Ranges { get; } = new();
             public int Requests => Volatile.Read(ref _requests);
+            /// <summary>When set, ranges are answered from byte 0.</summary>
+            public bool ShiftedRanges { get; set; }
+            /// <summary>When set, the next whole reply breaks off halfway and the file then changes to this.</summary>
+            public byte[] ChangeTo { get; set; }
 
             private async Task ServeAsync(HttpListenerContext context)
             {
@@ -111,18 +126,31 @@ namespace Foundation.Core.Tests.Utilities
                     return;
                 }
 
+                var body = _body;
+                var etag = $"\"{Convert.ToHexString(SHA256.HashData(body))}\"";
+                response.AddHeader("ETag", etag);
                 long start = 0;
                 var range = context.Request.Headers["Range"];
-                if (range != null)
+                if (range != null && (context.Request.Headers["If-Range"] ?? etag) == etag)
                 {
                     Ranges.Enqueue(range);
-                    start = long.Parse(range["bytes=".Length..].TrimEnd('-'));
+                    start = ShiftedRanges ? 0 : long.Parse(range["bytes=".Length..].TrimEnd('-'));
                     response.StatusCode = 206;
-                    response.AddHeader("Content-Range", $"bytes {start}-{_body.Length - 1}/{_body.Length}");
+                    response.AddHeader("Content-Range", $"bytes {start}-{body.Length - 1}/{body.Length}");
                 }
 
-                response.ContentLength64 = _body.Length - start;
-                await response.OutputStream.WriteAsync(_body.AsMemory((int)start));
+                response.ContentLength64 = body.Length - start;
+                if (range == null && ChangeTo != null)
+                {
+                    await response.OutputStream.WriteAsync(body.AsMemory(0, body.Length / 2));
+                    await response.OutputStream.FlushAsync();
+                    await Task.Delay(300);
+                    (_body, ChangeTo) = (ChangeTo, null);
+                    response.Abort();
+                    return;
+                }
+
+                await response.OutputStream.WriteAsync(body.AsMemory((int)start));
             }
 
             public void Dispose() => _server.Dispose();

@@ -110,6 +110,7 @@ public static class SafeNetworkTransfer
         bool resumed = false;
         bool retried416 = false;
         int attempt = 0;
+        RangeConditionHeaderValue? ifRange = null;
 
         // Long-lived HttpClient to maintain connection pool across retries
         using HttpClient client = CreateHttpClient(opts.ConnectTimeout, customHandler);
@@ -122,7 +123,7 @@ public static class SafeNetworkTransfer
             {
                 long existingOffset = File.Exists(partialPath) ? new FileInfo(partialPath).Length : 0L;
 
-                using HttpResponseMessage response = await SendWithValidatedRedirectsAsync(client, sourceUri, existingOffset, opts, cancellationToken).ConfigureAwait(false);
+                using HttpResponseMessage response = await SendWithValidatedRedirectsAsync(client, sourceUri, existingOffset, ifRange, opts, cancellationToken).ConfigureAwait(false);
 
                 // Handle RequestedRangeNotSatisfiable (416) by deleting corrupt partial and retrying from zero
                 if (response.StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable && existingOffset > 0L)
@@ -156,6 +157,17 @@ public static class SafeNetworkTransfer
                 }
 
                 response.EnsureSuccessStatusCode();
+
+                // A resume reply must start where the partial file ends; else restart from byte 0
+                if (response.StatusCode == HttpStatusCode.PartialContent && response.Content.Headers.ContentRange?.From != existingOffset)
+                {
+                    File.Delete(partialPath);
+                    throw new IOException($"Resume reply does not start at byte {existingOffset}.");
+                }
+
+                // Later resumes ask for the rest of this same file only (If-Range); a changed file comes back whole
+                ifRange = response.Headers.ETag is { IsWeak: false } etag ? new RangeConditionHeaderValue(etag)
+                    : response.Content.Headers.LastModified is DateTimeOffset modified ? new RangeConditionHeaderValue(modified) : null;
 
                 bool appendResponse = response.StatusCode == HttpStatusCode.PartialContent && existingOffset > 0L;
                 if (appendResponse)
@@ -513,6 +525,7 @@ public static class SafeNetworkTransfer
         HttpClient client,
         Uri initialUri,
         long existingOffset,
+        RangeConditionHeaderValue? ifRange,
         SafeTransferOptions opts,
         CancellationToken cancellationToken)
     {
@@ -528,6 +541,7 @@ public static class SafeNetworkTransfer
             if (existingOffset > 0L)
             {
                 request.Headers.Range = new RangeHeaderValue(existingOffset, null);
+                request.Headers.IfRange = ifRange;
             }
 
             // Implements headers-arrival timeout bounds distinct from streaming stalls
